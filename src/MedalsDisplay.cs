@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Currently has no behaviour; the empty Start and Update only register the script with Unity.
+/// </summary>
+public class MedalsDisplay : MonoBehaviour
+{
+    public MedalsDisplay()
+    {
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// A MonoBehaviour with no members.
+/// </summary>
+public class UIEventMyListener : MonoBehaviour {
+
+}
