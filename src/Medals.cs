@@ -61,8 +61,8 @@ public class Medals : MonoBehaviour
 
 			PlayerPrefs.SetInt("LScore" + LevelNo, Medals.Final_Score);
             this.ScoreAtAccomplish.GetComponent<UILabel>().text = PlayerPrefs.GetInt("LScore" + LevelNo).ToString();
-			// Advances the current mission counter. Update calls MedalCalc with LevelNum - 1
-			// before this point, so the order of those two calls in Update must be kept.
+			// Advances the current mission counter. Update grades LevelNum before this point, so
+			// the order of those two calls in Update must be kept.
 			PlayerPrefs.SetInt("LevelNum", PlayerPrefs.GetInt("LevelNum") + 1);
             this.once = true;
         }
@@ -894,9 +894,12 @@ public class Medals : MonoBehaviour
 		if(NewRoboInstantiation.LevelPass)
         {
 			Final_Score=PlayerPrefs.GetInt("FinalScore");
-            // Subtracts 1 because LevelNum is incremented only afterwards in LevelCompleted. This
-            // assumes the stored LevelNum is one past the mission just played.
-            this.MedalCalc(PlayerPrefs.GetInt("LevelNum") - 1);
+            // LevelNum is the mission just played until LevelCompleted advances it, once; the pass
+            // flag is raised again on later frames, so only that first pass is graded.
+            if (!this.once)
+            {
+                this.MedalCalc(PlayerPrefs.GetInt("LevelNum"));
+            }
             this.LevelCompleted(PlayerPrefs.GetInt("LevelNum"));
 			NewRoboInstantiation.LevelPass=false;
         }

@@ -64,7 +64,7 @@ namespace UnityEngine
 		// Host-side: clears the scene, PlayerPrefs, time, input, assets and the loaded level.
 		public static void Reset()
 		{
-			foreach (GameObject go in scene)
+			foreach (GameObject go in scene.ToArray())
 			{
 				MarkDestroyed(go, false);
 			}
