@@ -208,7 +208,7 @@ public class PlayArea
 		}
 		if (World == "2nd_World")
 		{
-			Box("LeftSide", "LeftSide", new Vector3(0f, 1.5f, 40f), new Vector3(80f, 3f, 2f), true);
+			Box("LeftSide", "LeftSide", new Vector3(0f, 1.5f, 45f), new Vector3(80f, 3f, 2f), true);
 		}
 		string[] waves = { "SecondWave", "ThirdWave", "FourthWave" };
 		for (int i = 0; i < waves.Length; i++)
@@ -217,7 +217,7 @@ public class PlayArea
 		}
 		world1 = Points("World1_", 50f, -6f, -2f, 2f, 6f);
 		world1Scnd = Points("World1Scnd_", 10f, -3f, -1f, 1f, 3f);
-		world2 = Points("World2_", 45f, -8f, -5f, -2f, 2f, 5f, 8f);
+		world2 = Points("World2_", 40f, -8f, -5f, -2f, 2f, 5f, 8f);
 		world3 = Points("World3_", 10f, -3f, -1f, 1f, 3f);
 		world4 = Points("World4_", 10f, -3f, -1f, 1f, 3f);
 		scndWorld = Make("Main_Player_ScndWorld", null, 0f, 0f, 10f).transform;
@@ -469,6 +469,9 @@ public class PlayArea
 		fly.drone = Make("drone_model", drone);
 		fly.bull0 = Make("bull0", fly.drone, -0.5f, -0.5f, 0.5f);
 		fly.bull1 = Make("bull1", fly.drone, 0.5f, -0.5f, 0.5f);
+		// Its guns point down at the road ahead, where the bullets strike.
+		fly.bull0.transform.localEulerAngles = new Vector3(30f, 0f, 0f);
+		fly.bull1.transform.localEulerAngles = new Vector3(30f, 0f, 0f);
 		fly.g_l = Hidden("g_l", fly.drone);
 		fly.g_r = Hidden("g_r", fly.drone);
 		Resources.Add("drone", drone);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,9 +12,36 @@ using Xunit;
 /// </summary>
 public abstract class EngineTest
 {
+	static Dictionary<FieldInfo, object> startStatics;
+
 	protected EngineTest()
 	{
 		EngineHost.Reset();
+		ResetScriptStatics();
+	}
+
+	// The scripts keep state in static fields, as on a fresh start of the game: each test begins
+	// with the values they had before the first test ran.
+	static void ResetScriptStatics()
+	{
+		if (startStatics == null)
+		{
+			startStatics = new Dictionary<FieldInfo, object>();
+			foreach (Type type in typeof(Automation).Assembly.GetTypes())
+			{
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (!f.IsLiteral && !f.IsInitOnly)
+					{
+						startStatics[f] = f.GetValue(null);
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> f in startStatics)
+		{
+			f.Key.SetValue(null, f.Value);
+		}
 	}
 
 	protected static void Frames(int count)
