@@ -78,7 +78,7 @@ public class PlayArea
 		{
 			EngineHost.Frame(1f / 60f);
 			PlayArea area = Current;
-			if (area == null)
+			if (area == null || EngineHost.QuitRequested)
 			{
 				break;
 			}
@@ -338,6 +338,9 @@ public class PlayArea
 		Gui.docxsSavedAtAccomplish = Label("docxsSavedAtAccomplish", Make("docx_row", LevelCompleted)).gameObject;
 		Gui.Destro_Accomplish = Label("Destro_Accomplish", Make("destro_row", LevelCompleted)).gameObject;
 		Gui.Noof_Kills_Accomplish = Label("Noof_Kills_Accomplish", LevelCompleted).gameObject;
+		// The destroyer rows are off until a level with a destroyer shows them.
+		Gui.Destro_Fail.SetActive(false);
+		Gui.Destro_Accomplish.transform.parent.gameObject.SetActive(false);
 		Gui.pause_Panel = Make("pause_Panel", UIRoot, 0f, 500f, 0f);
 		Gui.Exit_panel = Make("Exit_panel", UIRoot, 1050f, 0f, 0f);
 		Gui.Exit_butt = Make("Exit_butt", Gui.Exit_panel);

@@ -77,15 +77,11 @@ public class Level_Selection_Screen : MonoBehaviour
 								if (Input.GetTouch (0).phase == TouchPhase.Ended) {
 										FinTouchPos = Input.GetTouch (0).position.x;
 					
-										// Touch swipes move the panel 500 units per step, but
-										// touch decrements the world on a left swipe while mouse
-										// drags increment it, so the two input paths go opposite
-										// ways.
 										if (countWorlds > -1 && countWorlds < 5) {
 												if (FinTouchPos < InitTouchPos) {
 														posValue -= 500;
 					
-														countWorlds--;
+														countWorlds++;
 														IsSwipedDown = false;
 														IsSwipedUp = true;
 					
@@ -93,7 +89,7 @@ public class Level_Selection_Screen : MonoBehaviour
 												if (FinTouchPos > InitTouchPos) {
 														posValue += 500;
 					
-														countWorlds++;
+														countWorlds--;
 														IsSwipedDown = false;
 														IsSwipedUp = true;
 					
@@ -329,6 +325,10 @@ public class Level_Selection_Screen : MonoBehaviour
 					
 												if (MenuHit.collider.gameObject.name == "LevelSelection24" && MouseDown) {
 														LevelSelectionGameObject.GetComponent<NewLevelSelection> ().LevelSel24 ();
+												}
+					
+												if (MenuHit.collider.gameObject.name == "LevelSelection25" && MouseDown) {
+														LevelSelectionGameObject.GetComponent<NewLevelSelection> ().LevelSel25 ();
 												}
 										} else {
 												// When the ray hits nothing the focused world falls

@@ -35,6 +35,7 @@ namespace UnityEngine
 			public Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public object waitingFor;
 			public float resumeAt;
+			public int frame;
 			public Coroutine handle = new Coroutine();
 		}
 
@@ -64,16 +65,7 @@ namespace UnityEngine
 		// Host-side: clears the scene, PlayerPrefs, time, input, assets and the loaded level.
 		public static void Reset()
 		{
-			foreach (GameObject go in scene.ToArray())
-			{
-				MarkDestroyed(go, false);
-			}
-			scene.Clear();
-			routines.Clear();
-			invokers.Clear();
-			destroys.Clear();
-			touching.Clear();
-			touchingPairs.Clear();
+			ClearScene();
 			ignoredLayers.Clear();
 			inFrame = false;
 			levelToLoad = null;
@@ -250,8 +242,13 @@ namespace UnityEngine
 			return r.handle;
 		}
 
+		// A routine goes on at the earliest in the frame after it yielded.
 		static bool Ready(Routine r)
 		{
+			if (r.frame == Time.frameCount)
+			{
+				return false;
+			}
 			if (r.waitingFor is WaitForSeconds)
 			{
 				return Time.time >= r.resumeAt;
@@ -298,6 +295,7 @@ namespace UnityEngine
 					continue;
 				}
 				r.waitingFor = y;
+				r.frame = Time.frameCount;
 				if (y is WaitForSeconds)
 				{
 					r.resumeAt = Time.time + ((WaitForSeconds)y).seconds;
@@ -538,12 +536,9 @@ namespace UnityEngine
 			return op;
 		}
 
-		static void DoLoad()
+		// Every object of the scene is destroyed, with what runs on them.
+		static void ClearScene()
 		{
-			string name = levelToLoad;
-			AsyncOperation op = loadOperation;
-			levelToLoad = null;
-			loadOperation = null;
 			foreach (GameObject go in scene.ToArray())
 			{
 				MarkDestroyed(go, false);
@@ -554,6 +549,15 @@ namespace UnityEngine
 			destroys.Clear();
 			touching.Clear();
 			touchingPairs.Clear();
+		}
+
+		static void DoLoad()
+		{
+			string name = levelToLoad;
+			AsyncOperation op = loadOperation;
+			levelToLoad = null;
+			loadOperation = null;
+			ClearScene();
 			Application.loadedLevelName = name;
 			op.isDone = true;
 			if (LevelLoaded != null)

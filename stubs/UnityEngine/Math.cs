@@ -402,6 +402,7 @@ namespace UnityEngine
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+		// Both bounds can come out.
+		public static float Range(float min, float max) { return min + rng.Next(0, (1 << 24) + 1) / (float)(1 << 24) * (max - min); }
 	}
 }
