@@ -406,6 +406,22 @@ public class PlayArea
 		GoodRobos = Make("GoodRobos", null).AddComponent<GoodRbo_init>();
 	}
 
+	// The early levels' spawner, carried in place of NewRoboInstantiation (call it before the first
+	// frame): RoboIntianting spawns at four points and shows its own wave banners.
+	public RoboIntianting CarryEarlySpawner()
+	{
+		Waves.enabled = false;
+		RoboIntianting early = UIRoot.AddComponent<RoboIntianting>();
+		for (int i = 0; i < 4; i++)
+		{
+			early.gposition[i] = SpawnPoints[i];
+		}
+		early.ScndWave = Hidden("ScndWave", UIRoot);
+		early.ThrdWave = Hidden("ThrdWave", UIRoot);
+		early.ForthWave = Hidden("ForthWave", UIRoot);
+		return early;
+	}
+
 	// The prefabs the scripts load, as assets out of the scene.
 	void BuildPrefabs()
 	{

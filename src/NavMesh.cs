@@ -248,17 +248,15 @@ public class NavMesh : MonoBehaviour
 					distanceShot = distanceShot+1;
 					PlayerPrefs.SetInt("distanceShot" , distanceShot);
 				}
+				// A Fuffy killed on level 5 counts once toward WeaponUnlock1.
+				if(PlayerPrefs.GetInt("LevelNum") ==5  && FuppyHealth<=0)
+				{
+					PlayerPrefs.SetInt("WeaponUnlock1" ,PlayerPrefs.GetInt("WeaponUnlock1")+1);
+				}
 				Once=true;	
 			}
 		}
 
-		// This sits outside the Once guard, so it adds to WeaponUnlock1 on every frame while the
-		// condition holds.
-		if(PlayerPrefs.GetInt("LevelNum") ==5  && FuppyHealth<=0)
-		{
-			PlayerPrefs.SetInt("WeaponUnlock1" ,PlayerPrefs.GetInt("WeaponUnlock1")+1);
-		}
-		
 		// Speed 2 is the shocked state set by ElectricHit; after 3 seconds of accumulated time the
 		// stored wave speed comes back.
 		if(GetComponent<NavMeshAgent>().speed == 2)

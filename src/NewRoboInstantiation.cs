@@ -676,14 +676,15 @@ public class NewRoboInstantiation : MonoBehaviour
         if (PlayerPrefs.GetInt("LevelNum") <= 32)
         {
           this.Index = UnityEngine.Random.Range(0, 4);
-          // A roll equal to the last saved point is shifted by one before use.
+          // A roll equal to the last saved point is shifted by one before use, so no point is used
+          // twice in a row.
           if (PlayerPrefs.GetInt("Index") == this.Index)
           {
             if (this.Index == 0 || this.Index == 1 || this.Index == 2)
             {
               this.Index++;
             }
-            if (this.Index == 3)
+            else if (this.Index == 3)
             {
               this.Index--;
             }
@@ -745,7 +746,7 @@ public class NewRoboInstantiation : MonoBehaviour
             {
               this.Index++;
             }
-            if (this.Index == 3)
+            else if (this.Index == 3)
             {
               this.Index--;
             }
