@@ -213,29 +213,25 @@ public class PlayTests : EngineTest
 		Assert.True(laser == null);
 
 		area.Turret.LaserGun.SetActive(false);
-		area.Turret.ElectroGun.SetActive(true);
-		area.Turret.Shoot();
+		FiresAgainOnlyAfterItsCooldown(area.Turret, area.Turret.ElectroGun, "electric_shot");
+		area.Turret.ElectroGun.SetActive(false);
+		FiresAgainOnlyAfterItsCooldown(area.Turret, area.Turret.Contact_destroyer, "contact_dest");
+	}
+
+	// A second tap within the gun's second fires nothing until the cooldown ends, then fires.
+	static void FiresAgainOnlyAfterItsCooldown(Automation turret, GameObject gun, string shot)
+	{
+		gun.SetActive(true);
+		turret.Shoot();
 		Frames(1);
 		GameObject first = Automation.Bullet;
-		Assert.StartsWith("electric_shot", first.name);
-		area.Turret.Shoot();
+		Assert.StartsWith(shot, first.name);
+		turret.Shoot();
 		Frames(30);
 		Assert.Same(first, Automation.Bullet);
 		Frames(40);
 		Assert.NotSame(first, Automation.Bullet);
-		Assert.StartsWith("electric_shot", Automation.Bullet.name);
-
-		area.Turret.ElectroGun.SetActive(false);
-		area.Turret.Contact_destroyer.SetActive(true);
-		area.Turret.Shoot();
-		Frames(1);
-		GameObject contact = Automation.Bullet;
-		Assert.StartsWith("contact_dest", contact.name);
-		area.Turret.Shoot();
-		Frames(30);
-		Assert.Same(contact, Automation.Bullet);
-		Frames(40);
-		Assert.NotSame(contact, Automation.Bullet);
+		Assert.StartsWith(shot, Automation.Bullet.name);
 	}
 
 	[Fact]
