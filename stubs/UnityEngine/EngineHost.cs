@@ -57,9 +57,10 @@ namespace UnityEngine
 			scene.Remove(go);
 		}
 
-		internal static List<GameObject> SceneObjects()
+		// The scene as it is, for lookups that change nothing.
+		internal static IReadOnlyList<GameObject> SceneObjects()
 		{
-			return new List<GameObject>(scene);
+			return scene;
 		}
 
 		// Host-side: clears the scene, PlayerPrefs, time, input, assets and the loaded level.
@@ -99,7 +100,7 @@ namespace UnityEngine
 				}
 				StepRoutines();
 				StepInvokes();
-				foreach (GameObject go in SceneObjects())
+				foreach (GameObject go in scene.ToArray())
 				{
 					if (!go.destroyed && go.activeInHierarchy)
 					{
