@@ -451,6 +451,7 @@ public class PlayArea
 		viphex.ViphexHealth = 160;
 		viphex.Heath = 1f;
 		viphex.RObo_Health_Bar = viphexBody.transform.GetChild(0).gameObject;
+		viphex.World4_FrstPos = world4;
 		Resources.Add("Viphex", viphexBody);
 
 		GameObject destroBody = Enemy("Destro_Bad", "Destro");
@@ -508,11 +509,7 @@ public class PlayArea
 	{
 		GameObject robot = Make(name, null);
 		robot.tag = tag;
-		if (tag != "Viphex")
-		{
-			// The Viphex robot has no route of its own.
-			robot.AddComponent<NavMeshAgent>();
-		}
+		robot.AddComponent<NavMeshAgent>();
 		BoxCollider box = robot.AddComponent<BoxCollider>();
 		box.center = new Vector3(0f, 1.5f, 0f);
 		box.size = new Vector3(2f, 3f, 2f);

@@ -8,7 +8,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		int level = args.Length > 0 ? int.Parse(args[0], CultureInfo.InvariantCulture) : 1;
-		float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 300f;
+		float seconds = args.Length > 1 ? float.Parse(args[1], CultureInfo.InvariantCulture) : 900f;
 		if (level < 1 || level > 25)
 		{
 			Console.Error.WriteLine("usage: LEVEL (1 to 25) [SECONDS of game time]");

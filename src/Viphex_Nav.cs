@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Viphex robot: shows its health bar and, once its health is gone, breaks up and scores the kill
-/// by distance, as the drone robot does.
+/// by distance, as the drone robot does. In the 4th and 5th worlds it walks to the drone robot's
+/// opening route points and breaks up at the wall.
 /// </summary>
 public class Viphex_Nav : MonoBehaviour
 {
@@ -11,12 +12,33 @@ public class Viphex_Nav : MonoBehaviour
 	public GameObject RObo_Health_Bar;
 	public GameObject guns;
 	public float ShootingDist;
+	public int FrstPosition;
+	public Transform[] World4_FrstPos = new Transform[4];
 	bool Once;
 
 	void Start()
 	{
 		guns = GameObject.Find("Main_gun_holder");
 		Once = false;
+		if (Application.loadedLevelName == "4th_World" || Application.loadedLevelName == "5th_World")
+		{
+			FrstPosition = Random.Range(0, 4);
+			// As for the drone robot: the previous start point is not repeated, 0-2 step up by one
+			// and 3 steps down.
+			if (PlayerPrefs.GetInt("FrstPos") == FrstPosition)
+			{
+				if (FrstPosition == 0 || FrstPosition == 1 || FrstPosition == 2)
+				{
+					FrstPosition = FrstPosition + 1;
+				}
+				else
+				{
+					FrstPosition = FrstPosition - 1;
+				}
+			}
+			GetComponent<NavMeshAgent>().destination = World4_FrstPos[FrstPosition].position;
+			PlayerPrefs.SetInt("FrstPos", FrstPosition);
+		}
 	}
 
 	void Update()
@@ -41,6 +63,20 @@ public class Viphex_Nav : MonoBehaviour
 				PlayerPrefs.SetInt("distanceShot", PlayerPrefs.GetInt("distanceShot") + 1);
 			}
 			Once = true;
+		}
+	}
+
+	void OnTriggerEnter(Collider Other)
+	{
+		if (Other.gameObject.tag == "Wall")
+		{
+			// As for the drone robot: the wall breaks it up with no kill counted, vibrates the
+			// device and adds 0.216 to the slider.
+			gameObject.GetComponent<Destroy>().enabled = true;
+			gameObject.GetComponent<BoxCollider>().enabled = false;
+			Handheld.Vibrate();
+			GameObject.Find("Slider").GetComponent<UISlider>().value += 0.216f;
+			RObo_Health_Bar.gameObject.SetActive(false);
 		}
 	}
 }

@@ -234,6 +234,35 @@ public class PlayJobsTests : EngineTest
 		Assert.Equal("ooooo", free());
 	}
 
+	// Spawns a robot in its first Update, as the game's spawners do.
+	sealed class SpawnInUpdate : MonoBehaviour
+	{
+		public Vector3 At;
+		public GameObject Spawned;
+
+		void Update()
+		{
+			if (Spawned == null)
+			{
+				Spawned = Spawn("Robo0", At.x, At.z);
+			}
+		}
+	}
+
+	[Fact]
+	public void EnemySpawnedOnAGoodRobotHoldsABlockSlot()
+	{
+		Enter(6);
+		Transform blocks = Spawn("GoodRobo", 0f, 60f).transform.GetChild(0);
+		SpawnInUpdate spawner = new GameObject("spawner").AddComponent<SpawnInUpdate>();
+		spawner.At = new Vector3(0f, 0f, 61f);
+
+		Frames(3);
+		NavMesh enemy = spawner.Spawned.GetComponent<NavMesh>();
+		Assert.Equal("block4", enemy.temp_block_pos.name);
+		Assert.False(blocks.GetChild(0).GetComponent<Robo_blocked>().available);
+	}
+
 	// ---- J16: gun switching ----
 
 	static string ActiveGun(PlayArea area)

@@ -200,6 +200,27 @@ public class PlayTests : EngineTest
 	}
 
 	[Fact]
+	public void ViphexOfTheFourthWorldWalksToTheWallAndRaisesTheMeterWithoutAKill()
+	{
+		PlayArea area = Enter(16);
+		area.Waves.enabled = false;
+		GameObject robot = Spawn("Viphex", 9f, 90f);
+		float before = Meter(area);
+		for (int f = 0; f < 60 * 60 && robot.GetComponent<BoxCollider>().enabled; f++)
+		{
+			before = Meter(area);
+			Frames(1);
+		}
+
+		Assert.False(robot.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(before + 0.216f, Meter(area), 3);
+		Assert.Equal(1, Handheld.Vibrations);
+		Frames(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("Destry"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Died"));
+	}
+
+	[Fact]
 	public void EachGunFiresItsShotWithinItsCooldown()
 	{
 		PlayArea area = Enter(11);

@@ -113,6 +113,8 @@ namespace UnityEngine
 						}
 					}
 				}
+				// What this frame created starts before its first physics step.
+				StartNewBehaviours();
 				CheckTriggers();
 				RunDestroys();
 			}
