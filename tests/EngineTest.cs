@@ -52,6 +52,22 @@ public abstract class EngineTest
 		}
 	}
 
+	// Enters a level from its button, with the tips seen and the random rolls seeded by the level,
+	// and runs its first frame.
+	protected static PlayArea Enter(int level)
+	{
+		UnityEngine.Random.InitState(level);
+		PlayArea.Load(level, true);
+		Frames(1);
+		return PlayArea.Current;
+	}
+
+	// A robot (or other prefab) put on the road facing the turret.
+	protected static GameObject Spawn(string prefab, float x, float z)
+	{
+		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(prefab), new Vector3(x, 0f, z), Quaternion.Euler(0f, 180f, 0f));
+	}
+
 	protected static GameObject Make(string name)
 	{
 		return new GameObject(name);

@@ -11,24 +11,11 @@ public class PlayJobsTests : EngineTest
 	static readonly float[] Points = { -9f, -3f, 3f, 9f };
 	static readonly float[] GoodPoints = { -7.5f, -2.5f, 2.5f, 7.5f };
 
-	static PlayArea Enter(int level)
-	{
-		UnityEngine.Random.InitState(level);
-		PlayArea.Load(level, true);
-		Frames(1);
-		return PlayArea.Current;
-	}
-
 	static RoboIntianting EnterEarly(int level)
 	{
 		UnityEngine.Random.InitState(level);
 		PlayArea.Load(level, true);
 		return PlayArea.Current.CarryEarlySpawner();
-	}
-
-	static GameObject Spawn(string prefab, float x, float z)
-	{
-		return (GameObject)Object.Instantiate(Resources.Load(prefab), new Vector3(x, 0f, z), Quaternion.Euler(0f, 180f, 0f));
 	}
 
 	// Runs frames for the given game time, the finger aiming and firing every quarter second when

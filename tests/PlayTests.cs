@@ -9,19 +9,6 @@ using Xunit;
 /// </summary>
 public class PlayTests : EngineTest
 {
-	static PlayArea Enter(int level)
-	{
-		UnityEngine.Random.InitState(level);
-		PlayArea.Load(level, true);
-		Frames(1);
-		return PlayArea.Current;
-	}
-
-	static GameObject Spawn(string prefab, float x, float z)
-	{
-		return (GameObject)Object.Instantiate(Resources.Load(prefab), new Vector3(x, 0f, z), Quaternion.Euler(0f, 180f, 0f));
-	}
-
 	static float Meter(PlayArea area)
 	{
 		return area.Slider.GetComponent<UISlider>().value;
