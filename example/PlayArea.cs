@@ -331,7 +331,7 @@ public class PlayArea
 		Gui.PauseButt = Button("PauseButt", UIRoot);
 		Gui.distShotAtFail = Label("distShotAtFail", LevelFail).gameObject;
 		Gui.docxSavedAtFail = Label("docxSavedAtFail", Make("docx_row", LevelFail)).gameObject;
-		Gui.Destro_Fail = Label("Destro_Fail", LevelFail).gameObject;
+		Gui.Destro_Fail = Label("Destro_Fail", Make("destro_row", LevelFail)).gameObject;
 		Gui.Noof_Kills_Fail = Label("Noof_Kills_Fail", LevelFail).gameObject;
 		Gui.ScoreAtFail = Label("ScoreAtFail", LevelFail).gameObject;
 		Gui.distShotAtAccomplish = Label("distShotAtAccomplish", LevelCompleted).gameObject;
@@ -339,7 +339,7 @@ public class PlayArea
 		Gui.Destro_Accomplish = Label("Destro_Accomplish", Make("destro_row", LevelCompleted)).gameObject;
 		Gui.Noof_Kills_Accomplish = Label("Noof_Kills_Accomplish", LevelCompleted).gameObject;
 		// The destroyer rows are off until a level with a destroyer shows them.
-		Gui.Destro_Fail.SetActive(false);
+		Gui.Destro_Fail.transform.parent.gameObject.SetActive(false);
 		Gui.Destro_Accomplish.transform.parent.gameObject.SetActive(false);
 		Gui.pause_Panel = Make("pause_Panel", UIRoot, 0f, 500f, 0f);
 		Gui.Exit_panel = Make("Exit_panel", UIRoot, 1050f, 0f, 0f);

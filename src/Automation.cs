@@ -144,8 +144,8 @@ public class Automation : MonoBehaviour
 	{
 	  Grand_Sound = GameObject.Find("Grand_sound");
 
-      // BgMusic 0 means sound effects on; IsSound is then overwritten below by the Music setting,
-      // so the final value follows Music alone.
+      // BgMusic 0 means sound effects on, and IsSound follows it; Music 1 mutes only the
+      // background music.
       if(PlayerPrefs.GetInt("BgMusic") == 0)
          {
 			Alaram_Sound.GetComponent<AudioSource>().audio.mute = false;  
@@ -171,7 +171,7 @@ public class Automation : MonoBehaviour
 			IsSound = false;
           }
 
-         if(PlayerPrefs.GetInt("Music") == 0)
+         if(PlayerPrefs.GetInt("BgMusic") == 0)
          {
 		IsSound = true;
           }

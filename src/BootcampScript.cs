@@ -125,6 +125,7 @@ public void WeaponSwitch()
 
 		HowtoShootDisplay.SetActive(false);
 		CallBackDisplay.SetActive(false);
+		WeaponSwitchDisplay.SetActive(true);
 		WeaponSwitchAnim.SetActive(true);
 	}
 	else

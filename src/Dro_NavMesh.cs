@@ -29,9 +29,10 @@ public class Dro_NavMesh : MonoBehaviour
     {
        
             guns = GameObject.Find("Main_gun_holder");
-            // SpeedChange2 holds the speed to return to after an electric slow; it resets to 9 on
-            // every spawn.
+            // Speed holds this drone's speed to return to after an electric slow, 9 until a wave
+            // trigger; SpeedChange2 stores it too.
             PlayerPrefs.SetInt("SpeedChange2", 9);
+            Speed = 9;
             DrowinHealth = 120;
             Once = false;
 
@@ -112,7 +113,7 @@ public class Dro_NavMesh : MonoBehaviour
             }
             Once = true;
 		}
-        // A speed of exactly 2 marks the electric-hit slow; after 3 seconds the stored wave speed
+        // A speed of exactly 2 marks the electric-hit slow; after 3 seconds this drone's wave speed
         // is restored.
         if (GetComponent<NavMeshAgent>().speed == 2)
         {
@@ -120,7 +121,7 @@ public class Dro_NavMesh : MonoBehaviour
             if (Timers > 3)
             {
                 Timers = 0.0f;
-                GetComponent<NavMeshAgent>().speed = PlayerPrefs.GetInt("SpeedChange2");
+                GetComponent<NavMeshAgent>().speed = Speed;
             }
         }
         
@@ -145,8 +146,7 @@ public class Dro_NavMesh : MonoBehaviour
 	   {
 		   Speed = 15;
 		   GetComponent<NavMeshAgent>().speed = Speed;
-            // Stores the wave speed so an electric slow returns to it instead of to the starting
-            // 9.
+            // Keeps the wave speed so an electric slow returns to it instead of to the starting 9.
             PlayerPrefs.SetInt("SpeedChange2", Speed);
 	   }
 	   if (Other.gameObject.tag == "ThirdWave")

@@ -32,13 +32,12 @@ public class Drone_bullet_move : MonoBehaviour
             		robots = GameObject.FindGameObjectsWithTag("Minimop");
 			foreach(GameObject robot in robots)
 			{
-				// Only robots within destroy_radius lose real health, but every robot of the tag
-				// loses bar length on every hit, wherever it is.
+				// Only robots within destroy_radius lose health and bar length.
 				if(Vector3.Distance(robot.transform.position, transform.position)<destroy_radius)
 				{
                     robot.gameObject.GetComponent<NavMesh>().MiniMopHealth -=10;
+                    robot.gameObject.GetComponent<NavMesh>().Heath -= 0.012f;
 				}
-                robot.gameObject.GetComponent<NavMesh>().Heath -= 0.012f;
 			}
             
             robots = GameObject.FindGameObjectsWithTag("Fuppy");
@@ -47,8 +46,8 @@ public class Drone_bullet_move : MonoBehaviour
 				if(Vector3.Distance(robot.transform.position, transform.position)<destroy_radius)
 				{
                     robot.gameObject.GetComponent<NavMesh>().FuppyHealth -= 10;
+                    robot.gameObject.GetComponent<NavMesh>().Heath -= 0.012f;
 				}
-                robot.gameObject.GetComponent<NavMesh>().Heath -= 0.012f;
 			}
             robots = GameObject.FindGameObjectsWithTag("Drowin");
             foreach (GameObject robot in robots)
@@ -56,8 +55,8 @@ public class Drone_bullet_move : MonoBehaviour
                 if (Vector3.Distance(robot.transform.position, transform.position) < destroy_radius)
                 {
                     robot.gameObject.GetComponent<Dro_NavMesh>().DrowinHealth -= 50;
+                    robot.gameObject.GetComponent<Dro_NavMesh>().Heath -= 0.040f;
                 }
-                robot.gameObject.GetComponent<Dro_NavMesh>().Heath -= 0.040f;
             }
 
             robots = GameObject.FindGameObjectsWithTag("Destro");
@@ -66,8 +65,8 @@ public class Drone_bullet_move : MonoBehaviour
                 if (Vector3.Distance(robot.transform.position, transform.position) < destroy_radius)
                 {
                     robot.gameObject.GetComponent<DestroNav>().Destro_Health -= 20;
+                    robot.gameObject.GetComponent<DestroNav>().Heath -= 0.080f;
                 }
-                robot.gameObject.GetComponent<DestroNav>().Heath -= 0.080f;
             }
 
 

@@ -65,7 +65,8 @@ public class Drone_mov : MonoBehaviour
 		{
 			drone.transform.rotation = Quaternion.Slerp(drone.transform.rotation, Quaternion.Euler(drone.transform.eulerAngles.x, drone.transform.eulerAngles.y, -20),3.0f*Time.deltaTime);
 		}
-		transform.Translate(0, 0, dir*0.2f, Space.Self);
+		// 12 units a second, 0.2 a frame at 60 frames a second.
+		transform.Translate(0, 0, dir*12.0f*Time.deltaTime, Space.Self);
 		if(lerp_time>=1.0f)
 		{
 		dir = 1;

@@ -141,7 +141,7 @@ public class GUIPlayArea : MonoBehaviour
         if (PlayerPrefs.GetInt("LevelNum") == 10 || PlayerPrefs.GetInt("LevelNum") == 15 || PlayerPrefs.GetInt("LevelNum") == 18 || PlayerPrefs.GetInt("LevelNum") >= 20)
         {
             Destro_Accomplish.transform.parent.gameObject.SetActive(true);
-            Destro_Fail.transform.gameObject.SetActive(true);
+            Destro_Fail.transform.parent.gameObject.SetActive(true);
         }
         // On level 6 the four tutorial panels are looked up by the object names "0" to "3", so
         // those objects must exist in the scene under exactly those names.
@@ -889,6 +889,8 @@ public class GUIPlayArea : MonoBehaviour
     // Base
     public void Base_Butt()
     {
+        // Time is restored before leaving, since the timescale persists across scene loads.
+        Time.timeScale = 1f;
         Application.LoadLevel("Menu_AfterRotating");
         Pause_For_Allaram = false;
         pause = false;
@@ -911,11 +913,13 @@ public class GUIPlayArea : MonoBehaviour
     }
     public void Home()
     {
+        Time.timeScale = 1f;
         Application.LoadLevel("new_menu_Page");
     }
     // Home Level Pass
     public void LevelPassHome()
     {
+        Time.timeScale = 1f;
         Application.LoadLevel("new_menu_Page");
         NewRoboInstantiation.Levelcompleted = false;
         Stars_completed = true;

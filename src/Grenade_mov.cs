@@ -42,8 +42,8 @@ public class Grenade_mov : MonoBehaviour
         vis_target = GameObject.Find("vis_target");
         target = vis_target.transform.position;
         vis_target.gameObject.SetActive(false);
-        // Music set to 0 means sound is on.
-        if (PlayerPrefs.GetInt("Music") == 0)
+        // BgMusic set to 0 means sound effects are on.
+        if (PlayerPrefs.GetInt("BgMusic") == 0)
         {
             IsSound = true;
         }
@@ -114,11 +114,10 @@ public class Grenade_mov : MonoBehaviour
             {
                 if (Vector3.Distance(n.transform.position, transform.position) < destroy_radius)
                 {
-                    // Destro only loses 20 health inside the radius.
+                    // Destro only loses 20 health and 0.08 Heath inside the radius.
                     n.gameObject.GetComponent<DestroNav>().Destro_Health -= 20;
+                    n.gameObject.GetComponent<DestroNav>().Heath -= 0.08F;
                 }
-                // Heath is lowered by 0.08 on every Destro, whatever its distance.
-                n.gameObject.GetComponent<DestroNav>().Heath -= 0.08F;
 
             }
             robots = GameObject.FindGameObjectsWithTag("Viphex");

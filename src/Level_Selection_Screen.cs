@@ -78,7 +78,7 @@ public class Level_Selection_Screen : MonoBehaviour
 										FinTouchPos = Input.GetTouch (0).position.x;
 					
 										if (countWorlds > -1 && countWorlds < 5) {
-												if (FinTouchPos < InitTouchPos) {
+												if (FinTouchPos < InitTouchPos && countWorlds < 4) {
 														posValue -= 500;
 					
 														countWorlds++;
@@ -86,7 +86,7 @@ public class Level_Selection_Screen : MonoBehaviour
 														IsSwipedUp = true;
 					
 												}
-												if (FinTouchPos > InitTouchPos) {
+												if (FinTouchPos > InitTouchPos && countWorlds > 0) {
 														posValue += 500;
 					
 														countWorlds--;
@@ -331,9 +331,9 @@ public class Level_Selection_Screen : MonoBehaviour
 														LevelSelectionGameObject.GetComponent<NewLevelSelection> ().LevelSel25 ();
 												}
 										} else {
-												// When the ray hits nothing the focused world falls
-												// to depth 0, below the unfocused worlds at depth 2.
-												gameFlights [i].GetComponent<UITexture> ().depth = 0;
+												// When the ray hits nothing the focused world stays
+												// at depth 3, above the unfocused worlds at depth 2.
+												gameFlights [i].GetComponent<UITexture> ().depth = 3;
 
 										}
 
@@ -357,5 +357,10 @@ public class Level_Selection_Screen : MonoBehaviour
 								countWorlds = 4;
 						}
 				} 
+
+				// A tap counts only in the frame of its release, so a later hover opens nothing.
+				if (!MouseDown) {
+						GetLevel = false;
+				}
 		}
 }

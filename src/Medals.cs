@@ -44,9 +44,9 @@ public class Medals : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs its body once per component instance, guarded by once. Even a lower score overwrites
-    /// the stored LScore for the mission, so it holds the latest score, not the best. Only a higher
-    /// score arms the submit panel.
+    /// Runs its body once per component instance, guarded by once. Only a higher score is stored
+    /// as the mission's LScore, so it holds the best, and arms the submit panel; the label shows
+    /// this run's score.
     /// </summary>
     public void LevelCompleted(int LevelNo)
     {
@@ -57,10 +57,10 @@ public class Medals : MonoBehaviour
             if (Medals.Final_Score > PlayerPrefs.GetInt("LScore" + LevelNo))
             {
 				Submit_Score = true;
+				PlayerPrefs.SetInt("LScore" + LevelNo, Medals.Final_Score);
 			}
 
-			PlayerPrefs.SetInt("LScore" + LevelNo, Medals.Final_Score);
-            this.ScoreAtAccomplish.GetComponent<UILabel>().text = PlayerPrefs.GetInt("LScore" + LevelNo).ToString();
+            this.ScoreAtAccomplish.GetComponent<UILabel>().text = Medals.Final_Score.ToString();
 			// Advances the current mission counter. Update grades LevelNum before this point, so
 			// the order of those two calls in Update must be kept.
 			PlayerPrefs.SetInt("LevelNum", PlayerPrefs.GetInt("LevelNum") + 1);

@@ -31,9 +31,8 @@ public class MouseControl : MonoBehaviour
         // The values read here are not used anywhere else in the class.
         this.getxtouch = CFInput.GetAxis("Mouse X");
         this.getytouch = CFInput.GetAxis("Mouse Y");
-        // Limits are set only when the scene starts unpaused. Otherwise all limits stay 0 and Aim
-        // clamps to 0.
-        if ((Application.loadedLevelName == "Level_3") && (Time.timeScale == 1f))
+        // Limits are set per world whatever the time scale the scene starts with.
+        if (Application.loadedLevelName == "Level_3")
         {
             this.MIN_AIM_ANGLE_vert = -10f;
             this.MAX_AIM_ANGLE_vert = 10f;
@@ -42,7 +41,7 @@ public class MouseControl : MonoBehaviour
             this.horzAimSpeed = 10f;
             this.vertAimSpeed = 10f;
         }
-        if ((Application.loadedLevelName == "2nd_World") && (Time.timeScale == 1f))
+        if (Application.loadedLevelName == "2nd_World")
         {
             this.MIN_AIM_ANGLE_vert = -5f;
             this.MAX_AIM_ANGLE_vert = 20f;
@@ -51,7 +50,7 @@ public class MouseControl : MonoBehaviour
             this.horzAimSpeed = 15f;
             this.vertAimSpeed = 15f;
         }
-        if ((Application.loadedLevelName == "3rd_World") && (Time.timeScale == 1f))
+        if (Application.loadedLevelName == "3rd_World")
         {
             this.MIN_AIM_ANGLE_vert = -10f;
             this.MAX_AIM_ANGLE_vert = 10f;
@@ -62,7 +61,7 @@ public class MouseControl : MonoBehaviour
         }
         // These worlds set no horizontal limits, and Aim does not clamp yaw for them, so the
         // player can turn freely.
-        if (((Application.loadedLevelName == "4th_World") || (Application.loadedLevelName == "5th_World")) && (Time.timeScale == 1f))
+        if ((Application.loadedLevelName == "4th_World") || (Application.loadedLevelName == "5th_World"))
         {
             this.MIN_AIM_ANGLE_vert = -5f;
             this.MAX_AIM_ANGLE_vert = 15f;

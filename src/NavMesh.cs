@@ -51,8 +51,8 @@ public class NavMesh : MonoBehaviour
 		Once = false;
 		
 		
-		// Levels 1-10 start at speed 6 and level 11 onwards at 5; the value is also stored as
-		// SpeedChange so a shock can restore it later.
+		// Levels 1-10 start at speed 6 and level 11 onwards at 5; Speed keeps it so a shock can
+		// restore it later, and it is also stored as SpeedChange.
 		if(PlayerPrefs.GetInt("LevelNum")<11)
 		{
 			Speed = 6;
@@ -257,15 +257,15 @@ public class NavMesh : MonoBehaviour
 			}
 		}
 
-		// Speed 2 is the shocked state set by ElectricHit; after 3 seconds of accumulated time the
-		// stored wave speed comes back.
+		// Speed 2 is the shocked state set by ElectricHit; after 3 seconds of accumulated time this
+		// robot's own wave speed comes back.
 		if(GetComponent<NavMeshAgent>().speed == 2)
 		{
 			Timers = Timers+Time.deltaTime;
 			if (Timers > 3)
 			{
 				Timers = 0;
-				GetComponent<NavMeshAgent>().speed = PlayerPrefs.GetInt("SpeedChange");
+				GetComponent<NavMeshAgent>().speed = Speed;
 			}
 		}
 		
@@ -479,6 +479,18 @@ public class NavMesh : MonoBehaviour
 	{
 		if(Other.gameObject.tag=="GoodRobo")
 		{
+			// The held slot is freed as Destroy frees it, since Update drops it once the robot is
+			// gone.
+			if(temp_block_pos != null)
+			{
+				if(temp_block_pos.transform.name == "block4"||temp_block_pos.transform.name == "block3")
+				{
+					temp_block_pos.transform.parent.GetChild(0).gameObject.GetComponent<Robo_blocked>().available = true;
+				}else
+				{
+					temp_block_pos.GetComponent<Robo_blocked>().available = true;
+				}
+			}
 			temp_good_robo = null;
 			allocate_block = false;
 		}

@@ -122,6 +122,7 @@ public class NewRoboInstantiation : MonoBehaviour
     // These statics survive a scene reload, so each must be reset here or the previous level's
     // state carries over.
     NewRoboInstantiation.Level_Comp = false;
+    NewRoboInstantiation.Levelcompleted = false;
     NewRoboInstantiation.Destro_Died = false;
     this.Current_wave = 1;
     NewRoboInstantiation.OneTimAd = false;
@@ -563,8 +564,9 @@ public class NewRoboInstantiation : MonoBehaviour
       }
     }
     // A wave ends only when all its enemies have spawned and the same number are counted in
-    // "WaveDestroy", followed by a 4-second pause. PresentTimer is not reset on the switch, so it
-    // already exceeds the new 2-3 second gap and the next wave spawns on the following frame.
+    // "WaveDestroy", followed by a 4-second pause; the last wave of a level starts no other.
+    // PresentTimer is not reset on the switch, so it already exceeds the new 2-3 second gap and
+    // the next wave spawns on the following frame.
     if (this.RoboCount == this.EnemyCount && this.SecondWave == 0 && PlayerPrefs.GetInt("WaveDestroy") == this.EnemyCount)
     {
       if (this.one_time)
@@ -573,7 +575,7 @@ public class NewRoboInstantiation : MonoBehaviour
       }
       this.wave1completed = true;
       this.PresentTimer += Time.deltaTime;
-      if (this.PresentTimer > 4f)
+      if (this.PresentTimer > 4f && this.Current_wave < this.TotalWaves)
       {
         this.Current_wave++;
         this.wave2 = true;
@@ -612,7 +614,7 @@ public class NewRoboInstantiation : MonoBehaviour
       // InsTimer is re-rolled every frame during the 4-second wait.
       this.InsTimer = UnityEngine.Random.Range(2, 4);
       this.PresentTimer += Time.deltaTime;
-      if (this.PresentTimer > 4f)
+      if (this.PresentTimer > 4f && this.Current_wave < this.TotalWaves)
       {
         this.Current_wave++;
         this.wave3 = true;

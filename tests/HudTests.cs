@@ -141,6 +141,8 @@ public class HudTests : EngineTest
 	[Fact]
 	public void PauseResumesAfterThreeTwoOneGoAndEscapeAsksToExit()
 	{
+		// As after a level passed and left by Home: the flag is still up.
+		NewRoboInstantiation.Levelcompleted = true;
 		GUIPlayArea gui = Level(2, true);
 		Input.SetKey(KeyCode.Escape, true);
 		Frames(1);
@@ -176,6 +178,7 @@ public class HudTests : EngineTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(gui.PauseButt.activeSelf);
 		Assert.False(GUIPlayArea.Pause_For_Allaram);
+		Assert.True(PlayArea.Current.Waves.Gun_Pointer.activeSelf);
 
 		gui.Exit();
 		Assert.True(EngineHost.QuitRequested);
@@ -208,8 +211,11 @@ public class HudTests : EngineTest
 		Press(21, g => g.NextLevel(), "5th_World", 21, true);
 		Press(26, g => g.NextLevel(), "Level_Selection", 26, true);
 		Press(3, g => g.LevelPassHome(), "new_menu_Page", 3, true);
+		Assert.Equal(1f, Time.timeScale);
 		Press(3, g => g.Home(), "new_menu_Page", 3, false);
+		Assert.Equal(1f, Time.timeScale);
 		Press(3, g => g.Base_Butt(), "Menu_AfterRotating", 3, false);
+		Assert.Equal(1f, Time.timeScale);
 		Press(3, g => g.Quit(), "mainMenuPage_RoboAssul", 3, false);
 		Assert.Equal(1f, Time.timeScale);
 	}
@@ -272,7 +278,7 @@ public class HudTests : EngineTest
 			Assert.Equal(level > 5, gui.docxSavedAtFail.transform.parent.gameObject.activeSelf);
 			Assert.Equal(level > 5, gui.docxsSavedAtAccomplish.transform.parent.gameObject.activeSelf);
 			bool destro = level == 10 || level == 15 || level == 18 || level >= 20;
-			Assert.Equal(destro, gui.Destro_Fail.activeSelf);
+			Assert.Equal(destro, gui.Destro_Fail.transform.parent.gameObject.activeSelf);
 			Assert.Equal(destro, gui.Destro_Accomplish.transform.parent.gameObject.activeSelf);
 		}
 		string[] keys = { "Died", "FinalScore", "distanceShot", "DocX_Saved", "Destro_Died" };

@@ -140,6 +140,16 @@ public class MenuTests : EngineTest
 		return screen;
 	}
 
+	static void Swipe(float from, float to)
+	{
+		Input.SetTouches(new Vector2(from, 360f));
+		Frames(1);
+		Input.SetTouches(new Vector2(to, 360f));
+		Frames(1);
+		Input.SetTouches();
+		Frames(1);
+	}
+
 	static GameObject Flight(int i)
 	{
 		return GameObject.Find("AllPanels/Flight" + i);
@@ -165,7 +175,7 @@ public class MenuTests : EngineTest
 		camp.CallBack();
 		AssertShown(all, camp.CallBackDisplay, camp.pointer2);
 		camp.WeaponSwitch();
-		AssertShown(all, camp.WeaponSwitchAnim, camp.pointer3);
+		AssertShown(all, camp.WeaponSwitchDisplay, camp.WeaponSwitchAnim, camp.pointer3);
 		camp.HowtoShoot();
 		AssertShown(all, camp.HowtoShootDisplay, camp.pointer1);
 
@@ -265,6 +275,13 @@ public class MenuTests : EngineTest
 		Assert.Equal(2, Flight(0).GetComponent<UITexture>().depth);
 		Assert.Equal(0.7f, Flight(0).transform.localScale.x, 2);
 
+		// A tap with no world under it, then the pointer over one, opens nothing.
+		Flight(1).GetComponent<BoxCollider>().enabled = false;
+		Drag(Centre, Centre);
+		Flight(1).GetComponent<BoxCollider>().enabled = true;
+		Frames(1);
+		Assert.True(Flight(1).GetComponent<UITexture>().enabled);
+
 		Drag(Centre, Centre);
 		Assert.True(GameObject.Find("Flight1/Child").activeSelf);
 		Assert.False(Flight(1).GetComponent<UITexture>().enabled);
@@ -281,16 +298,19 @@ public class MenuTests : EngineTest
 	{
 		Level_Selection_Screen screen = Strip(1, 1);
 		screen.IsTouchCtrl = true;
-		Input.SetTouches(new Vector2(800f, 360f));
-		Frames(1);
-		Input.SetTouches(new Vector2(400f, 360f));
-		Frames(1);
-		Input.SetTouches();
+		Swipe(800f, 400f);
 		Frames(300);
 
 		Assert.Equal(1, screen.countWorlds);
 		Assert.InRange(GameObject.Find("AllPanels").transform.localPosition.x, -501f, -490f);
 		Assert.Equal(3, Flight(1).GetComponent<UITexture>().depth);
+
+		// Back at world 0 a further swipe right moves nothing.
+		Swipe(400f, 800f);
+		Swipe(400f, 800f);
+		Frames(300);
+		Assert.Equal(0, screen.countWorlds);
+		Assert.InRange(GameObject.Find("AllPanels").transform.localPosition.x, -10f, 1f);
 	}
 
 	[Fact]

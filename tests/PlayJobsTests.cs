@@ -219,6 +219,14 @@ public class PlayJobsTests : EngineTest
 		right.MiniMopHealth = 0;
 		Frames(3);
 		Assert.Equal("ooooo", free());
+
+		// One that parts from the good robot gives its slot back.
+		NavMesh late = Spawn("Robo0", -1f, 61f).GetComponent<NavMesh>();
+		Frames(2);
+		Assert.Equal("xoooo", free());
+		late.transform.position = new Vector3(30f, 0f, 61f);
+		Frames(2);
+		Assert.Equal("ooooo", free());
 	}
 
 	// Spawns a robot in its first Update, as the game's spawners do.

@@ -245,6 +245,8 @@ public class PlayTests : EngineTest
 	[Fact]
 	public void AlarmSoundsAboveHalfAndTheMeterDrainsToItsFloor()
 	{
+		// Music off leaves the sound effects on.
+		PlayerPrefs.SetInt("Music", 1);
 		PlayArea area = Enter(1);
 		area.Slider.GetComponent<UISlider>().value = 0.6f;
 		Frames(1);
@@ -309,17 +311,22 @@ public class PlayTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData(1, 30f, 10f, 30f, 10f)]
-	[InlineData(6, 70f, 30f, 60f, 20f)]
-	[InlineData(11, 120f, -20f, 110f, -10f)]
-	[InlineData(16, 150f, 30f, 150f, 15f)]
-	public void AimIsClampedByWorld(int level, float horz, float vert, float yaw, float pitch)
+	[InlineData(1, 30f, 10f, 30f, 10f, 1f)]
+	[InlineData(6, 70f, 30f, 60f, 20f, 0f)]
+	[InlineData(11, 120f, -20f, 110f, -10f, 1f)]
+	[InlineData(16, 150f, 30f, 150f, 15f, 1f)]
+	public void AimIsClampedByWorld(int level, float horz, float vert, float yaw, float pitch, float timeScale)
 	{
 		PlayArea area = Enter(level);
-		area.Aiming.Aim(horz, vert);
+		// An aim control that starts on a stopped game (a load from the pause panel) clamps the
+		// same.
+		Time.timeScale = timeScale;
+		MouseControl aiming = area.Aiming.gameObject.AddComponent<MouseControl>();
+		Frames(1);
+		aiming.Aim(horz, vert);
 
-		Assert.Equal(yaw, area.Holder.transform.eulerAngles.y, 1);
-		Assert.Equal((pitch + 360f) % 360f, area.Holder.transform.eulerAngles.x, 1);
+		Assert.Equal(yaw, aiming.transform.eulerAngles.y, 1);
+		Assert.Equal((pitch + 360f) % 360f, aiming.transform.eulerAngles.x, 1);
 	}
 
 	[Fact]
@@ -365,7 +372,7 @@ public class PlayTests : EngineTest
 
 		Assert.Equal(3, PlayerPrefs.GetInt("Medals2"));
 		Assert.Equal(1, Medals.Temp_final);
-		Assert.Equal(2100, PlayerPrefs.GetInt("LScore2"));
+		Assert.Equal(3000, PlayerPrefs.GetInt("LScore2"));
 		Assert.Null(area.SubmitScore.GetComponent<SpringPanel>());
 
 		Time.timeScale = 0f;

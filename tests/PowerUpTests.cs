@@ -24,6 +24,8 @@ public class PowerUpTests : EngineTest
 	public void GrenadeIsAimedThrownAndBlastsThenWaitsForTheBarToRunDown()
 	{
 		PlayerPrefs.SetInt("Medals10", 3);
+		// Music off leaves the blast's sound on.
+		PlayerPrefs.SetInt("Music", 1);
 		PlayArea.Load(11, true);
 		PlayArea area = PlayArea.Current;
 		Frames(1);
@@ -39,6 +41,8 @@ public class PowerUpTests : EngineTest
 		Assert.InRange(marker.x, 10f, 12f);
 		NavMesh inside = Robot(marker + new Vector3(0f, 0f, 9f));
 		NavMesh outside = Robot(marker + new Vector3(10.5f, 0f, 0f));
+		GameObject boss = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Destro_Bad"), marker + new Vector3(-30f, 0f, 0f), Quaternion.identity);
+		boss.GetComponent<NavMeshAgent>().enabled = false;
 
 		Material bar = area.PowerBar.GetComponent<Renderer>().material;
 		float cutoff = 0f;
@@ -60,7 +64,9 @@ public class PowerUpTests : EngineTest
 		frame();
 		Assert.Equal(0, inside.MiniMopHealth);
 		Assert.Equal(80, outside.MiniMopHealth);
+		Assert.Equal(2f, boss.GetComponent<DestroNav>().Heath);
 		Assert.Equal(1, PlayerPrefs.GetInt("Died"));
+		Assert.Equal(1, Automation.Grand_Sound.GetComponent<AudioSource>().plays);
 		Assert.True(GameObject.Find("crosshairs").GetComponent<Renderer>().enabled);
 
 		// Refused while Life's bar runs up and back down; re-armed when it is empty.
@@ -160,15 +166,20 @@ public class PowerUpTests : EngineTest
 		GameObject[] pair = GameObject.FindGameObjectsWithTag("Untagged").Where(go => go.name == "drone_bullets(Clone)").ToArray();
 		Assert.Equal(2, pair.Length);
 		Assert.InRange(Math.Abs(pair[0].transform.position.x - pair[1].transform.position.x), 0.8f, 1.2f);
+		float farBar = far.Heath;
 		float farthest = 0f;
-		for (int i = 0; i < 600 && drone != null; i++)
+		// At 30 frames a second it flies as fast as at 60: 45 out and back in about 8 seconds.
+		int frames = 0;
+		for (; frames < 600 && drone != null; frames++)
 		{
 			farthest = Math.Max(farthest, Vector3.Distance(start, drone.transform.position));
-			Frames(1);
+			EngineHost.Frame(1f / 30f);
 		}
 		Assert.True(drone == null);
 		Assert.InRange(farthest, 45f, 45.5f);
+		Assert.InRange(frames / 30f, 7.3f, 8.3f);
 		Assert.True(near.MiniMopHealth < 80);
 		Assert.Equal(80, far.MiniMopHealth);
+		Assert.Equal(farBar, far.Heath);
 	}
 }
