@@ -27,15 +27,11 @@ public class Medals : MonoBehaviour
 	private int Submit_Delay=0;
 	private bool Submit_Score;
 	
-    public Medals()
-    {
-    }
-
     private void Start()
     {
         // 26 slots so that mission numbers up to 25 can index directly. Reallocated on every
         // Start, so it only reflects missions graded since this object loaded.
-        Medals.Medal = new int[0x1a];
+        Medals.Medal = new int[26];
 		Submit_Score = false;
 		once = false;
 		// Cleared here and set by Yes, so a submission request never carries over into a newly
@@ -101,7 +97,7 @@ public class Medals : MonoBehaviour
             case 1:
                 // Mission 1: gold from 1700, silver from 1400, bronze above 1000. For example,
                 // 1400 earns silver and 1000 earns no medal.
-                if (Medals.Final_Score >= 0x6a4)
+                if (Medals.Final_Score >= 1700)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[1] = 3;
@@ -112,7 +108,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals1", Medals.Medal[1]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x578 && Medals.Final_Score < 0x6a4)
+                else if (Medals.Final_Score >= 1400 && Medals.Final_Score < 1700)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[1] = 2;
@@ -121,7 +117,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals1", Medals.Medal[1]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x578) && (Medals.Final_Score > 1000))
+                else if ((Medals.Final_Score < 1400) && (Medals.Final_Score > 1000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[1] = 1;
@@ -134,7 +130,7 @@ public class Medals : MonoBehaviour
 
             case 2:
                 // Mission 2: gold from 2800, silver from 2400, bronze above 2000.
-                if (Medals.Final_Score >= 0xaf0)
+                if (Medals.Final_Score >= 2800)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[2] = 3;
@@ -143,7 +139,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals2", Medals.Medal[2]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x960 && Medals.Final_Score < 0xaf0)
+                else if (Medals.Final_Score >= 2400 && Medals.Final_Score < 2800)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[2] = 2;
@@ -152,7 +148,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals2", Medals.Medal[2]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x960) && (Medals.Final_Score > 0x7d0))
+                else if ((Medals.Final_Score < 2400) && (Medals.Final_Score > 2000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[2] = 1;
@@ -165,7 +161,7 @@ public class Medals : MonoBehaviour
 
             case 3:
                 // Mission 3: gold from 3400, silver from 3000, bronze above 2600.
-                if (Medals.Final_Score >= 0xd48)
+                if (Medals.Final_Score >= 3400)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[3] = 3;
@@ -174,7 +170,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals3", Medals.Medal[3]);
                     }
                 }
-                else if (Medals.Final_Score >= 0xbb8 && Medals.Final_Score < 0xd48)
+                else if (Medals.Final_Score >= 3000 && Medals.Final_Score < 3400)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[3] = 2;
@@ -183,7 +179,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals3", Medals.Medal[3]);
                     }
                 }
-                else if ((Medals.Final_Score < 0xbb8) && (Medals.Final_Score > 0xa28))
+                else if ((Medals.Final_Score < 3000) && (Medals.Final_Score > 2600))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[3] = 1;
@@ -196,7 +192,7 @@ public class Medals : MonoBehaviour
 
             case 4:
                 // Mission 4: gold from 4000, silver from 3500, bronze above 3000.
-                if (Medals.Final_Score >= 0xfa0)
+                if (Medals.Final_Score >= 4000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[4] = 3;
@@ -205,7 +201,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals4", Medals.Medal[4]);
                     }
                 }
-                else if (Medals.Final_Score >= 0xdac && Medals.Final_Score < 0xfa0)
+                else if (Medals.Final_Score >= 3500 && Medals.Final_Score < 4000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[4] = 2;
@@ -214,7 +210,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals4", Medals.Medal[4]);
                     }
                 }
-                else if ((Medals.Final_Score < 0xdac) && (Medals.Final_Score > 0xbb8))
+                else if ((Medals.Final_Score < 3500) && (Medals.Final_Score > 3000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[4] = 1;
@@ -227,7 +223,7 @@ public class Medals : MonoBehaviour
 
             case 5:
                 // Mission 5: gold from 3800, silver from 3400, bronze above 3000.
-                if (Medals.Final_Score >= 0xed8)
+                if (Medals.Final_Score >= 3800)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[5] = 3;
@@ -236,7 +232,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals5", Medals.Medal[5]);
                     }
                 }
-                else if (Medals.Final_Score >= 0xd48 && Medals.Final_Score < 0xed8)
+                else if (Medals.Final_Score >= 3400 && Medals.Final_Score < 3800)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[5] = 2;
@@ -245,7 +241,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals5", Medals.Medal[5]);
                     }
                 }
-                else if ((Medals.Final_Score < 0xd48) && (Medals.Final_Score > 0xbb8))
+                else if ((Medals.Final_Score < 3400) && (Medals.Final_Score > 3000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[5] = 1;
@@ -258,7 +254,7 @@ public class Medals : MonoBehaviour
 
             case 6:
                 // Mission 6: gold from 5200, silver from 4600, bronze above 4000.
-                if (Medals.Final_Score >= 0x1450)
+                if (Medals.Final_Score >= 5200)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[6] = 3;
@@ -267,7 +263,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals6", Medals.Medal[6]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x11f8 && Medals.Final_Score < 0x1450)
+                else if (Medals.Final_Score >= 4600 && Medals.Final_Score < 5200)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[6] = 2;
@@ -276,7 +272,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals6", Medals.Medal[6]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x11f8) && (Medals.Final_Score > 0xfa0))
+                else if ((Medals.Final_Score < 4600) && (Medals.Final_Score > 4000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[6] = 1;
@@ -289,7 +285,7 @@ public class Medals : MonoBehaviour
 
             case 7:
                 // Mission 7: gold from 11000, silver from 9000, bronze above 6000.
-                if (Medals.Final_Score >= 0x2af8)
+                if (Medals.Final_Score >= 11000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[7] = 3;
@@ -298,7 +294,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals7", Medals.Medal[7]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x2328 && Medals.Final_Score < 0x2af8)
+                else if (Medals.Final_Score >= 9000 && Medals.Final_Score < 11000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[7] = 2;
@@ -307,7 +303,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals7", Medals.Medal[7]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x2328) && (Medals.Final_Score > 0x1770))
+                else if ((Medals.Final_Score < 9000) && (Medals.Final_Score > 6000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[7] = 1;
@@ -320,7 +316,7 @@ public class Medals : MonoBehaviour
 
             case 8:
                 // Mission 8: gold from 12000, silver from 10000, bronze above 8000.
-                if (Medals.Final_Score >= 0x2ee0)
+                if (Medals.Final_Score >= 12000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[8] = 3;
@@ -329,7 +325,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals8", Medals.Medal[8]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x2710 && Medals.Final_Score < 0x2ee0)
+                else if (Medals.Final_Score >= 10000 && Medals.Final_Score < 12000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[8] = 2;
@@ -338,7 +334,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals8", Medals.Medal[8]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x2710) && (Medals.Final_Score > 0x1f40))
+                else if ((Medals.Final_Score < 10000) && (Medals.Final_Score > 8000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[8] = 1;
@@ -351,7 +347,7 @@ public class Medals : MonoBehaviour
 
             case 9:
                 // Mission 9: gold from 11000, silver from 10000, bronze above 6000.
-                if (Medals.Final_Score >= 0x2af8)
+                if (Medals.Final_Score >= 11000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[9] = 3;
@@ -360,7 +356,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals9", Medals.Medal[9]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x2710 && Medals.Final_Score < 0x2af8)
+                else if (Medals.Final_Score >= 10000 && Medals.Final_Score < 11000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[9] = 2;
@@ -369,7 +365,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals9", Medals.Medal[9]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x2710) && (Medals.Final_Score > 0x1770))
+                else if ((Medals.Final_Score < 10000) && (Medals.Final_Score > 6000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[9] = 1;
@@ -382,7 +378,7 @@ public class Medals : MonoBehaviour
 
             case 10:
                 // Mission 10: gold from 13000, silver from 11000, bronze above 8000.
-                if (Medals.Final_Score >= 0x32c8)
+                if (Medals.Final_Score >= 13000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[10] = 3;
@@ -391,7 +387,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals10", Medals.Medal[10]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x2af8 && Medals.Final_Score < 0x32c8)
+                else if (Medals.Final_Score >= 11000 && Medals.Final_Score < 13000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[10] = 2;
@@ -400,7 +396,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals10", Medals.Medal[10]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x2af8) && (Medals.Final_Score > 0x1f40))
+                else if ((Medals.Final_Score < 11000) && (Medals.Final_Score > 8000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[10] = 1;
@@ -414,7 +410,7 @@ public class Medals : MonoBehaviour
             case 11:
                 // Mission 11: gold from 7800, silver from 7600, bronze above 7400, which makes
                 // these bands narrow.
-                if (Medals.Final_Score >= 0x1e78)
+                if (Medals.Final_Score >= 7800)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[11] = 3;
@@ -423,7 +419,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals11", Medals.Medal[11]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x1db0 && Medals.Final_Score < 0x1e78)
+                else if (Medals.Final_Score >= 7600 && Medals.Final_Score < 7800)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[11] = 2;
@@ -432,7 +428,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals11", Medals.Medal[11]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x1db0) && (Medals.Final_Score > 0x1ce8))
+                else if ((Medals.Final_Score < 7600) && (Medals.Final_Score > 7400))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[11] = 1;
@@ -445,7 +441,7 @@ public class Medals : MonoBehaviour
 
             case 12:
                 // Mission 12: gold from 9600, silver from 9200, bronze above 9000.
-                if (Medals.Final_Score >= 0x2580)
+                if (Medals.Final_Score >= 9600)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[12] = 3;
@@ -454,7 +450,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals12", Medals.Medal[12]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x23f0 && Medals.Final_Score < 0x2580)
+                else if (Medals.Final_Score >= 9200 && Medals.Final_Score < 9600)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[12] = 2;
@@ -463,7 +459,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals12", Medals.Medal[12]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x23f0) && (Medals.Final_Score > 0x2328))
+                else if ((Medals.Final_Score < 9200) && (Medals.Final_Score > 9000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[12] = 1;
@@ -476,7 +472,7 @@ public class Medals : MonoBehaviour
 
             case 13:
                 // Mission 13: gold from 11500, silver from 10000, bronze above 9000.
-                if (Medals.Final_Score >= 0x2cec)
+                if (Medals.Final_Score >= 11500)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[13] = 3;
@@ -485,7 +481,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals13", Medals.Medal[13]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x2710 && Medals.Final_Score < 0x2cec)
+                else if (Medals.Final_Score >= 10000 && Medals.Final_Score < 11500)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[13] = 2;
@@ -494,7 +490,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals13", Medals.Medal[13]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x2710) && (Medals.Final_Score > 0x2328))
+                else if ((Medals.Final_Score < 10000) && (Medals.Final_Score > 9000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[13] = 1;
@@ -507,7 +503,7 @@ public class Medals : MonoBehaviour
 
             case 14:
                 // Mission 14: gold from 15000, silver from 13500, bronze above 12000.
-                if (Medals.Final_Score >= 0x3a98)
+                if (Medals.Final_Score >= 15000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[14] = 3;
@@ -516,7 +512,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals14", Medals.Medal[14]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x34bc && Medals.Final_Score < 0x3a98)
+                else if (Medals.Final_Score >= 13500 && Medals.Final_Score < 15000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[14] = 2;
@@ -525,7 +521,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals14", Medals.Medal[14]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x34bc) && (Medals.Final_Score > 0x2ee0))
+                else if ((Medals.Final_Score < 13500) && (Medals.Final_Score > 12000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[14] = 1;
@@ -538,7 +534,7 @@ public class Medals : MonoBehaviour
 
             case 15:
                 // Mission 15: gold from 16000, silver from 15000, bronze above 14000.
-                if (Medals.Final_Score >= 0x3e80)
+                if (Medals.Final_Score >= 16000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[15] = 3;
@@ -547,7 +543,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals15", Medals.Medal[15]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x3a98 && Medals.Final_Score < 0x3e80)
+                else if (Medals.Final_Score >= 15000 && Medals.Final_Score < 16000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[15] = 2;
@@ -556,7 +552,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals15", Medals.Medal[15]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x3a98) && (Medals.Final_Score > 0x36b0))
+                else if ((Medals.Final_Score < 15000) && (Medals.Final_Score > 14000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[15] = 1;
@@ -569,131 +565,131 @@ public class Medals : MonoBehaviour
 
             case 16:
                 // Mission 16: gold from 8500, silver from 8000, bronze above 7500.
-                if (Medals.Final_Score >= 0x2134)
+                if (Medals.Final_Score >= 8500)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x10] = 3;
-                    if (Medals.Medal[0x10] > PlayerPrefs.GetInt("Medals16"))
+                    Medals.Medal[16] = 3;
+                    if (Medals.Medal[16] > PlayerPrefs.GetInt("Medals16"))
                     {
-                        PlayerPrefs.SetInt("Medals16", Medals.Medal[0x10]);
+                        PlayerPrefs.SetInt("Medals16", Medals.Medal[16]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x1f40 && Medals.Final_Score < 0x2134)
+                else if (Medals.Final_Score >= 8000 && Medals.Final_Score < 8500)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x10] = 2;
-                    if (Medals.Medal[0x10] > PlayerPrefs.GetInt("Medals16"))
+                    Medals.Medal[16] = 2;
+                    if (Medals.Medal[16] > PlayerPrefs.GetInt("Medals16"))
                     {
-                        PlayerPrefs.SetInt("Medals16", Medals.Medal[0x10]);
+                        PlayerPrefs.SetInt("Medals16", Medals.Medal[16]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x1f40) && (Medals.Final_Score > 0x1d4c))
+                else if ((Medals.Final_Score < 8000) && (Medals.Final_Score > 7500))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x10] = 1;
-                    if (Medals.Medal[0x10] > PlayerPrefs.GetInt("Medals16"))
+                    Medals.Medal[16] = 1;
+                    if (Medals.Medal[16] > PlayerPrefs.GetInt("Medals16"))
                     {
-                        PlayerPrefs.SetInt("Medals16", Medals.Medal[0x10]);
+                        PlayerPrefs.SetInt("Medals16", Medals.Medal[16]);
                     }
                 }
                 break;
 
             case 17:
                 // Mission 17: gold from 18000, silver from 17000, bronze above 16000.
-                if (Medals.Final_Score >= 0x4650)
+                if (Medals.Final_Score >= 18000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x11] = 3;
-                    if (Medals.Medal[0x11] > PlayerPrefs.GetInt("Medals17"))
+                    Medals.Medal[17] = 3;
+                    if (Medals.Medal[17] > PlayerPrefs.GetInt("Medals17"))
                     {
-                        PlayerPrefs.SetInt("Medals17", Medals.Medal[0x11]);
+                        PlayerPrefs.SetInt("Medals17", Medals.Medal[17]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4268 && Medals.Final_Score < 0x4650)
+                else if (Medals.Final_Score >= 17000 && Medals.Final_Score < 18000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x11] = 2;
-                    if (Medals.Medal[0x11] > PlayerPrefs.GetInt("Medals17"))
+                    Medals.Medal[17] = 2;
+                    if (Medals.Medal[17] > PlayerPrefs.GetInt("Medals17"))
                     {
-                        PlayerPrefs.SetInt("Medals17", Medals.Medal[0x11]);
+                        PlayerPrefs.SetInt("Medals17", Medals.Medal[17]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4268) && (Medals.Final_Score > 0x3e80))
+                else if ((Medals.Final_Score < 17000) && (Medals.Final_Score > 16000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x11] = 1;
-                    if (Medals.Medal[0x11] > PlayerPrefs.GetInt("Medals17"))
+                    Medals.Medal[17] = 1;
+                    if (Medals.Medal[17] > PlayerPrefs.GetInt("Medals17"))
                     {
-                        PlayerPrefs.SetInt("Medals17", Medals.Medal[0x11]);
+                        PlayerPrefs.SetInt("Medals17", Medals.Medal[17]);
                     }
                 }
                 break;
 
             case 18:
                 // Mission 18: gold from 19200, silver from 18000, bronze above 17000.
-                if (Medals.Final_Score >= 0x4b00)
+                if (Medals.Final_Score >= 19200)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x12] = 3;
-                    if (Medals.Medal[0x12] > PlayerPrefs.GetInt("Medals18"))
+                    Medals.Medal[18] = 3;
+                    if (Medals.Medal[18] > PlayerPrefs.GetInt("Medals18"))
                     {
-                        PlayerPrefs.SetInt("Medals18", Medals.Medal[0x12]);
+                        PlayerPrefs.SetInt("Medals18", Medals.Medal[18]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4650 && Medals.Final_Score < 0x4b00)
+                else if (Medals.Final_Score >= 18000 && Medals.Final_Score < 19200)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x12] = 2;
-                    if (Medals.Medal[0x12] > PlayerPrefs.GetInt("Medals18"))
+                    Medals.Medal[18] = 2;
+                    if (Medals.Medal[18] > PlayerPrefs.GetInt("Medals18"))
                     {
-                        PlayerPrefs.SetInt("Medals18", Medals.Medal[0x12]);
+                        PlayerPrefs.SetInt("Medals18", Medals.Medal[18]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4650) && (Medals.Final_Score > 0x4268))
+                else if ((Medals.Final_Score < 18000) && (Medals.Final_Score > 17000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x12] = 1;
-                    if (Medals.Medal[0x12] > PlayerPrefs.GetInt("Medals18"))
+                    Medals.Medal[18] = 1;
+                    if (Medals.Medal[18] > PlayerPrefs.GetInt("Medals18"))
                     {
-                        PlayerPrefs.SetInt("Medals18", Medals.Medal[0x12]);
+                        PlayerPrefs.SetInt("Medals18", Medals.Medal[18]);
                     }
                 }
                 break;
 
             case 19:
                 // Mission 19: gold from 20000, silver from 19000, bronze above 18000.
-                if (Medals.Final_Score >= 0x4e20)
+                if (Medals.Final_Score >= 20000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x13] = 3;
-                    if (Medals.Medal[0x13] > PlayerPrefs.GetInt("Medals19"))
+                    Medals.Medal[19] = 3;
+                    if (Medals.Medal[19] > PlayerPrefs.GetInt("Medals19"))
                     {
-                        PlayerPrefs.SetInt("Medals19", Medals.Medal[0x13]);
+                        PlayerPrefs.SetInt("Medals19", Medals.Medal[19]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4a38 && Medals.Final_Score < 0x4e20)
+                else if (Medals.Final_Score >= 19000 && Medals.Final_Score < 20000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x13] = 2;
-                    if (Medals.Medal[0x13] > PlayerPrefs.GetInt("Medals19"))
+                    Medals.Medal[19] = 2;
+                    if (Medals.Medal[19] > PlayerPrefs.GetInt("Medals19"))
                     {
-                        PlayerPrefs.SetInt("Medals19", Medals.Medal[0x13]);
+                        PlayerPrefs.SetInt("Medals19", Medals.Medal[19]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4a38) && (Medals.Final_Score > 0x4650))
+                else if ((Medals.Final_Score < 19000) && (Medals.Final_Score > 18000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x13] = 1;
-                    if (Medals.Medal[0x13] > PlayerPrefs.GetInt("Medals19"))
+                    Medals.Medal[19] = 1;
+                    if (Medals.Medal[19] > PlayerPrefs.GetInt("Medals19"))
                     {
-                        PlayerPrefs.SetInt("Medals19", Medals.Medal[0x13]);
+                        PlayerPrefs.SetInt("Medals19", Medals.Medal[19]);
                     }
                 }
                 break;
 
             case 20:
                 // Mission 20: gold from 21000, silver from 19500, bronze above 18000.
-                if (Medals.Final_Score >= 0x5208)
+                if (Medals.Final_Score >= 21000)
                 {
                     Medals.Temp_final = 3;
                     Medals.Medal[20] = 3;
@@ -702,7 +698,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals20", Medals.Medal[20]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4c2c && Medals.Final_Score < 0x5208)
+                else if (Medals.Final_Score >= 19500 && Medals.Final_Score < 21000)
                 {
                     Medals.Temp_final = 2;
                     Medals.Medal[20] = 2;
@@ -711,7 +707,7 @@ public class Medals : MonoBehaviour
                         PlayerPrefs.SetInt("Medals20", Medals.Medal[20]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4c2c) && (Medals.Final_Score > 0x4650))
+                else if ((Medals.Final_Score < 19500) && (Medals.Final_Score > 18000))
                 {
                     Medals.Temp_final = 1;
                     Medals.Medal[20] = 1;
@@ -722,157 +718,157 @@ public class Medals : MonoBehaviour
                 }
                 break;
 
-            case 0x15:
+            case 21:
                 // Mission 21: gold from 17000, silver from 16000, bronze above 15000.
-                if (Medals.Final_Score >= 0x4268)
+                if (Medals.Final_Score >= 17000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x15] = 3;
-                    if (Medals.Medal[0x15] > PlayerPrefs.GetInt("Medals21"))
+                    Medals.Medal[21] = 3;
+                    if (Medals.Medal[21] > PlayerPrefs.GetInt("Medals21"))
                     {
-                        PlayerPrefs.SetInt("Medals21", Medals.Medal[0x15]);
+                        PlayerPrefs.SetInt("Medals21", Medals.Medal[21]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x3e80 && Medals.Final_Score < 0x4268)
+                else if (Medals.Final_Score >= 16000 && Medals.Final_Score < 17000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x15] = 2;
-                    if (Medals.Medal[0x15] > PlayerPrefs.GetInt("Medals21"))
+                    Medals.Medal[21] = 2;
+                    if (Medals.Medal[21] > PlayerPrefs.GetInt("Medals21"))
                     {
-                        PlayerPrefs.SetInt("Medals21", Medals.Medal[0x15]);
+                        PlayerPrefs.SetInt("Medals21", Medals.Medal[21]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x3e80) && (Medals.Final_Score > 0x3a98))
+                else if ((Medals.Final_Score < 16000) && (Medals.Final_Score > 15000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x15] = 1;
-                    if (Medals.Medal[0x15] > PlayerPrefs.GetInt("Medals21"))
+                    Medals.Medal[21] = 1;
+                    if (Medals.Medal[21] > PlayerPrefs.GetInt("Medals21"))
                     {
-                        PlayerPrefs.SetInt("Medals21", Medals.Medal[0x15]);
+                        PlayerPrefs.SetInt("Medals21", Medals.Medal[21]);
                     }
                 }
                 break;
 
-            case 0x16:
+            case 22:
                 // Mission 22: gold from 19000, silver from 18500, bronze above 18000.
-                if (Medals.Final_Score >= 0x4a38)
+                if (Medals.Final_Score >= 19000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x16] = 3;
-                    if (Medals.Medal[0x16] > PlayerPrefs.GetInt("Medals22"))
+                    Medals.Medal[22] = 3;
+                    if (Medals.Medal[22] > PlayerPrefs.GetInt("Medals22"))
                     {
-                        PlayerPrefs.SetInt("Medals22", Medals.Medal[0x16]);
+                        PlayerPrefs.SetInt("Medals22", Medals.Medal[22]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4844 && Medals.Final_Score < 0x4a38)
+                else if (Medals.Final_Score >= 18500 && Medals.Final_Score < 19000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x16] = 2;
-                    if (Medals.Medal[0x16] > PlayerPrefs.GetInt("Medals22"))
+                    Medals.Medal[22] = 2;
+                    if (Medals.Medal[22] > PlayerPrefs.GetInt("Medals22"))
                     {
-                        PlayerPrefs.SetInt("Medals22", Medals.Medal[0x16]);
+                        PlayerPrefs.SetInt("Medals22", Medals.Medal[22]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4844) && (Medals.Final_Score > 0x4650))
+                else if ((Medals.Final_Score < 18500) && (Medals.Final_Score > 18000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x16] = 1;
-                    if (Medals.Medal[0x16] > PlayerPrefs.GetInt("Medals22"))
+                    Medals.Medal[22] = 1;
+                    if (Medals.Medal[22] > PlayerPrefs.GetInt("Medals22"))
                     {
-                        PlayerPrefs.SetInt("Medals22", Medals.Medal[0x16]);
+                        PlayerPrefs.SetInt("Medals22", Medals.Medal[22]);
                     }
                 }
                 break;
 
-            case 0x17:
+            case 23:
                 // Mission 23: gold from 20000, silver from 19500, bronze above 18000.
-                if (Medals.Final_Score >= 0x4e20)
+                if (Medals.Final_Score >= 20000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x17] = 3;
-                    if (Medals.Medal[0x17] > PlayerPrefs.GetInt("Medals23"))
+                    Medals.Medal[23] = 3;
+                    if (Medals.Medal[23] > PlayerPrefs.GetInt("Medals23"))
                     {
-                        PlayerPrefs.SetInt("Medals23", Medals.Medal[0x17]);
+                        PlayerPrefs.SetInt("Medals23", Medals.Medal[23]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4c2c && Medals.Final_Score < 0x4e20)
+                else if (Medals.Final_Score >= 19500 && Medals.Final_Score < 20000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x17] = 2;
-                    if (Medals.Medal[0x17] > PlayerPrefs.GetInt("Medals23"))
+                    Medals.Medal[23] = 2;
+                    if (Medals.Medal[23] > PlayerPrefs.GetInt("Medals23"))
                     {
-                        PlayerPrefs.SetInt("Medals23", Medals.Medal[0x17]);
+                        PlayerPrefs.SetInt("Medals23", Medals.Medal[23]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4c2c) && (Medals.Final_Score > 0x4650))
+                else if ((Medals.Final_Score < 19500) && (Medals.Final_Score > 18000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x17] = 1;
-                    if (Medals.Medal[0x17] > PlayerPrefs.GetInt("Medals23"))
+                    Medals.Medal[23] = 1;
+                    if (Medals.Medal[23] > PlayerPrefs.GetInt("Medals23"))
                     {
-                        PlayerPrefs.SetInt("Medals23", Medals.Medal[0x17]);
+                        PlayerPrefs.SetInt("Medals23", Medals.Medal[23]);
                     }
                 }
                 break;
 
-            case 0x18:
+            case 24:
                 // Mission 24: gold from 20000, silver from 19500, bronze above 19000.
-                if (Medals.Final_Score >= 0x4e20)
+                if (Medals.Final_Score >= 20000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x18] = 3;
-                    if (Medals.Medal[0x18] > PlayerPrefs.GetInt("Medals24"))
+                    Medals.Medal[24] = 3;
+                    if (Medals.Medal[24] > PlayerPrefs.GetInt("Medals24"))
                     {
-                        PlayerPrefs.SetInt("Medals24", Medals.Medal[0x18]);
+                        PlayerPrefs.SetInt("Medals24", Medals.Medal[24]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x4c2c && Medals.Final_Score < 0x4e20)
+                else if (Medals.Final_Score >= 19500 && Medals.Final_Score < 20000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x18] = 2;
-                    if (Medals.Medal[0x18] > PlayerPrefs.GetInt("Medals24"))
+                    Medals.Medal[24] = 2;
+                    if (Medals.Medal[24] > PlayerPrefs.GetInt("Medals24"))
                     {
-                        PlayerPrefs.SetInt("Medals24", Medals.Medal[0x18]);
+                        PlayerPrefs.SetInt("Medals24", Medals.Medal[24]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x4c2c) && (Medals.Final_Score > 0x4a38))
+                else if ((Medals.Final_Score < 19500) && (Medals.Final_Score > 19000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x18] = 1;
-                    if (Medals.Medal[0x18] > PlayerPrefs.GetInt("Medals24"))
+                    Medals.Medal[24] = 1;
+                    if (Medals.Medal[24] > PlayerPrefs.GetInt("Medals24"))
                     {
-                        PlayerPrefs.SetInt("Medals24", Medals.Medal[0x18]);
+                        PlayerPrefs.SetInt("Medals24", Medals.Medal[24]);
                     }
                 }
                 break;
 
-            case 0x19:
+            case 25:
                 // Mission 25: gold from 25000, silver from 23500, bronze above 23000.
-                if (Medals.Final_Score >= 0x61a8)
+                if (Medals.Final_Score >= 25000)
                 {
                     Medals.Temp_final = 3;
-                    Medals.Medal[0x19] = 3;
-                    if (Medals.Medal[0x19] > PlayerPrefs.GetInt("Medals25"))
+                    Medals.Medal[25] = 3;
+                    if (Medals.Medal[25] > PlayerPrefs.GetInt("Medals25"))
                     {
-                        PlayerPrefs.SetInt("Medals25", Medals.Medal[0x19]);
+                        PlayerPrefs.SetInt("Medals25", Medals.Medal[25]);
                     }
                 }
-                else if (Medals.Final_Score >= 0x5bcc && Medals.Final_Score < 0x61a8)
+                else if (Medals.Final_Score >= 23500 && Medals.Final_Score < 25000)
                 {
                     Medals.Temp_final = 2;
-                    Medals.Medal[0x19] = 2;
-                    if (Medals.Medal[0x19] > PlayerPrefs.GetInt("Medals25"))
+                    Medals.Medal[25] = 2;
+                    if (Medals.Medal[25] > PlayerPrefs.GetInt("Medals25"))
                     {
-                        PlayerPrefs.SetInt("Medals25", Medals.Medal[0x19]);
+                        PlayerPrefs.SetInt("Medals25", Medals.Medal[25]);
                     }
                 }
-                else if ((Medals.Final_Score < 0x5bcc) && (Medals.Final_Score > 0x59d8))
+                else if ((Medals.Final_Score < 23500) && (Medals.Final_Score > 23000))
                 {
                     Medals.Temp_final = 1;
-                    Medals.Medal[0x19] = 1;
-                    if (Medals.Medal[0x19] > PlayerPrefs.GetInt("Medals25"))
+                    Medals.Medal[25] = 1;
+                    if (Medals.Medal[25] > PlayerPrefs.GetInt("Medals25"))
                     {
-                        PlayerPrefs.SetInt("Medals25", Medals.Medal[0x19]);
+                        PlayerPrefs.SetInt("Medals25", Medals.Medal[25]);
                     }
                 }
                 break;
