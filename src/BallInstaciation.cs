@@ -38,7 +38,7 @@ public class BallInstaciation : MonoBehaviour {
 		 {
 		  
 		 
-		     GameObject instance=(UnityEngine.Object.Instantiate(Resources.Load("projectile ball/Sphere"), GameObject.Find("InstanciationCube").transform.position, transform.rotation) as GameObject);
+		     GameObject instance=Instantiate(Resources.Load("projectile ball/Sphere"), GameObject.Find("InstanciationCube").transform.position, transform.rotation) as GameObject;
 		           
 		      
 		       instance.rigidbody.velocity = BallisticVel(GameObject.Find("Target").transform , 45);

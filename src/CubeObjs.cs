@@ -501,27 +501,27 @@ public class CubeObjs : MonoBehaviour
 		// Early levels skip the quota system and always place a Robo0.
 		if (PlayerPrefs.GetInt("LevelNum") <= 4)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Robo0"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Robo0"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			// Destroy is deferred to the end of the frame, so the checks below still run this
 			// frame.
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		// Kind 1 prefers Mini until its quota is met, then falls back to Fuffy.
 		if (this.Objects == 1 && PlayerPrefs.GetInt("Minimop") < this.MiniCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Robo0"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Robo0"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			// Read, add one, then write back, so the shared tally sees this spawn before any later
 			// point checks it.
 			this.Minimop = PlayerPrefs.GetInt("Minimop") + 1;
 			PlayerPrefs.SetInt("Minimop", this.Minimop);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 1 && PlayerPrefs.GetInt("Minimop") >= this.MiniCount && PlayerPrefs.GetInt("Fuffy") < this.FuffyCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Fuffy"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Fuffy"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			this.Fuffy = PlayerPrefs.GetInt("Fuffy") + 1;
 			PlayerPrefs.SetInt("Fuffy", this.Fuffy);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 1 && PlayerPrefs.GetInt("LevelNum") >= 11 && PlayerPrefs.GetInt("LevelNum") < 21 && PlayerPrefs.GetInt("Minimop") >= this.MiniCount && PlayerPrefs.GetInt("Fuffy") >= this.FuffyCount)
 		{
@@ -538,24 +538,24 @@ public class CubeObjs : MonoBehaviour
 		// later part of the wave.
 		if (this.Objects == 0 && PlayerPrefs.GetInt("Minimop") >= this.MiniDivisible && PlayerPrefs.GetInt("Fuffy") < this.FuffyCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Fuffy"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Fuffy"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			this.Fuffy = PlayerPrefs.GetInt("Fuffy") + 1;
 			PlayerPrefs.SetInt("Fuffy", this.Fuffy);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 0 && PlayerPrefs.GetInt("Fuffy") >= this.FuffyCount && PlayerPrefs.GetInt("Minimop") < this.MiniCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Robo0"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Robo0"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			this.Minimop = PlayerPrefs.GetInt("Minimop") + 1;
 			PlayerPrefs.SetInt("Minimop", this.Minimop);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 0 && PlayerPrefs.GetInt("Minimop") < this.MiniDivisible && PlayerPrefs.GetInt("Minimop") < this.MiniCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Robo0"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Robo0"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			this.Minimop = PlayerPrefs.GetInt("Minimop") + 1;
 			PlayerPrefs.SetInt("Minimop", this.Minimop);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 0 && PlayerPrefs.GetInt("LevelNum") >= 11 && PlayerPrefs.GetInt("Minimop") >= this.MiniCount && PlayerPrefs.GetInt("Fuffy") >= this.FuffyCount)
 		{
@@ -566,10 +566,10 @@ public class CubeObjs : MonoBehaviour
 		{
 			if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") >= this.FuffyDivisible && PlayerPrefs.GetInt("Drowins") < this.DrowinCount)
 			{
-				UnityEngine.Object.Instantiate(Resources.Load("Drowin"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+				Instantiate(Resources.Load("Drowin"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 				this.Drowins = PlayerPrefs.GetInt("Drowins") + 1;
 				PlayerPrefs.SetInt("Drowins", this.Drowins);
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 			else if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") < this.FuffyDivisible)
 			{
@@ -585,10 +585,10 @@ public class CubeObjs : MonoBehaviour
 		{
 			if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") >= this.FuffyDivisible && PlayerPrefs.GetInt("Viphexs") < this.ViphexCount)
 			{
-				UnityEngine.Object.Instantiate(Resources.Load("Viphex"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+				Instantiate(Resources.Load("Viphex"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 				this.Viphexs = PlayerPrefs.GetInt("Viphexs") + 1;
 				PlayerPrefs.SetInt("Viphexs", this.Viphexs);
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 			else if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") < this.FuffyDivisible)
 			{
@@ -604,10 +604,10 @@ public class CubeObjs : MonoBehaviour
 		{
 			if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") >= this.FuffyDivisible && PlayerPrefs.GetInt("Drowins") < this.DrowinCount)
 			{
-				UnityEngine.Object.Instantiate(Resources.Load("Drowin"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+				Instantiate(Resources.Load("Drowin"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 				this.Drowins = PlayerPrefs.GetInt("Drowins") + 1;
 				PlayerPrefs.SetInt("Drowins", this.Drowins);
-				UnityEngine.Object.Destroy(base.gameObject);
+				Destroy(gameObject);
 			}
 			else if (this.Objects == 2 && PlayerPrefs.GetInt("Fuffy") < this.FuffyDivisible)
 			{
@@ -623,10 +623,10 @@ public class CubeObjs : MonoBehaviour
 		// tied to levels 21 and up.
 		if (this.Objects == 3 && PlayerPrefs.GetInt("LevelNum") >= 21 && PlayerPrefs.GetInt("Drowins") >= this.DrowinDivisible && PlayerPrefs.GetInt("Viphexs") < this.ViphexCount)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Viphex"), base.gameObject.transform.position, Quaternion.Euler(0f, 180f, 0f));
+			Instantiate(Resources.Load("Viphex"), transform.position, Quaternion.Euler(0f, 180f, 0f));
 			this.Viphexs = PlayerPrefs.GetInt("Viphexs") + 1;
 			PlayerPrefs.SetInt("Viphexs", this.Viphexs);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (this.Objects == 3 && PlayerPrefs.GetInt("Drowins") < this.DrowinDivisible)
 		{

@@ -882,7 +882,7 @@ public class Medals : MonoBehaviour
 		// After 231 counted frames, about 3.9 s at 60 fps, the panel springs to the origin. The
 		// counter and the flag are reset so it shows only once.
 		if(Submit_Delay>230){
-			SpringPanel.Begin(SubmitScore,new Vector3(0f,0f,0f),3f);
+			SpringPanel.Begin(SubmitScore,Vector3.zero,3f);
 			Submit_Delay = 0;
 			Submit_Score=false;
 		}

@@ -85,7 +85,7 @@ public class MouseControl : MonoBehaviour
         this.aimVert = vertAngle;
         this.aimHorz = horzAngle;
         // Euler x is pitch and y is yaw; roll is always 0.
-        base.transform.eulerAngles = new Vector3(vertAngle, horzAngle, 0f);
+        transform.eulerAngles = new Vector3(vertAngle, horzAngle, 0f);
     }
 
     private void Update()

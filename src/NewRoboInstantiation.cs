@@ -399,7 +399,7 @@ public class NewRoboInstantiation : MonoBehaviour
       this.allow = true;
       this.wave_1.SetActive(true);
     }
-    this.Robo_Count.GetComponent<UILabel>().text = string.Empty + PlayerPrefs.GetInt("WaveDestroy") + "/" + this.EnemyCount;
+    this.Robo_Count.GetComponent<UILabel>().text = PlayerPrefs.GetInt("WaveDestroy") + "/" + this.EnemyCount;
     this.wave_count.GetComponent<UILabel>().text = " WAVE " + this.Current_wave + "/" + this.TotalWaves;
     // wave_Delay counters count frames, not seconds. A banner starts fading after 100 frames at
     // 0.01 alpha per frame, so from full alpha it is clear about 100 frames later. At 400 frames,
@@ -494,7 +494,7 @@ public class NewRoboInstantiation : MonoBehaviour
     // only active objects, so "Slider", "LevelFail" and "UI Root" must stay active.
     if (GameObject.Find("Slider").GetComponent<UISlider>().value >= 1f && !NewRoboInstantiation.OneTimAd)
     {
-      SpringPanel.Begin(GameObject.Find("LevelFail"), new Vector3(0f, 0f, 0f), 3f);
+      SpringPanel.Begin(GameObject.Find("LevelFail"), Vector3.zero, 3f);
       GameObject.Find("UI Root").GetComponent<UIPanel>().enabled = false;
       ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.Default);
       NewRoboInstantiation.OneTimAd = true;
@@ -509,7 +509,7 @@ public class NewRoboInstantiation : MonoBehaviour
       NewRoboInstantiation.Level_Comp = true;
       if (this.Page_Timer > 2f)
       {
-        SpringPanel.Begin(GameObject.Find("LevelCompleted"), new Vector3(0f, 0f, 0f), 3f);
+        SpringPanel.Begin(GameObject.Find("LevelCompleted"), Vector3.zero, 3f);
         this.Gun_Pointer.SetActive(false);
         NewRoboInstantiation.Levelcompleted = true;
         NewRoboInstantiation.Leaderboard_update = true;
@@ -587,9 +587,9 @@ public class NewRoboInstantiation : MonoBehaviour
         PlayerPrefs.SetInt("Drowins", 0);
         PlayerPrefs.SetInt("Viphexs", 0);
         // Only the current wave's collider is enabled.
-        this.ScndWave.gameObject.GetComponent<BoxCollider>().enabled = true;
-        this.ThrdWave.gameObject.GetComponent<BoxCollider>().enabled = false;
-        this.ForthWave.gameObject.GetComponent<BoxCollider>().enabled = false;
+        this.ScndWave.GetComponent<BoxCollider>().enabled = true;
+        this.ThrdWave.GetComponent<BoxCollider>().enabled = false;
+        this.ForthWave.GetComponent<BoxCollider>().enabled = false;
         PlayerPrefs.SetInt("WaveDestroy", 0);
         this.SecondWave = 1;
         PlayerPrefs.SetInt("SecndWave", this.SecondWave);
@@ -624,9 +624,9 @@ public class NewRoboInstantiation : MonoBehaviour
         PlayerPrefs.SetInt("Fuffy", 0);
         PlayerPrefs.SetInt("Drowins", 0);
         PlayerPrefs.SetInt("Viphexs", 0);
-        this.ScndWave.gameObject.GetComponent<BoxCollider>().enabled = false;
-        this.ThrdWave.gameObject.GetComponent<BoxCollider>().enabled = true;
-        this.ForthWave.gameObject.GetComponent<BoxCollider>().enabled = false;
+        this.ScndWave.GetComponent<BoxCollider>().enabled = false;
+        this.ThrdWave.GetComponent<BoxCollider>().enabled = true;
+        this.ForthWave.GetComponent<BoxCollider>().enabled = false;
         PlayerPrefs.SetInt("WaveDestroy", 0);
         this.ThirdWave = 1;
         PlayerPrefs.SetInt("thrdWave", this.ThirdWave);
@@ -643,7 +643,7 @@ public class NewRoboInstantiation : MonoBehaviour
         this.RoboPos = this.Roboposition[UnityEngine.Random.Range(0, 4)].transform.position;
         if (this.PresentTimer > 15f)
         {
-          UnityEngine.Object.Instantiate(Resources.Load("Destro_Bad"), this.RoboPos, Quaternion.Euler(0f, 0f, 0f));
+          Instantiate(Resources.Load("Destro_Bad"), this.RoboPos, Quaternion.identity);
           this.FourthWave = 1;
         }
       }
@@ -658,7 +658,7 @@ public class NewRoboInstantiation : MonoBehaviour
         this.RoboPos = this.Roboposition[UnityEngine.Random.Range(0, 4)].transform.position;
         if (this.PresentTimer > 12f)
         {
-          UnityEngine.Object.Instantiate(Resources.Load("Destro_Bad"), this.RoboPos, Quaternion.Euler(0f, 0f, 0f));
+          Instantiate(Resources.Load("Destro_Bad"), this.RoboPos, Quaternion.identity);
           this.MidWave = 1;
         }
       }
@@ -708,7 +708,7 @@ public class NewRoboInstantiation : MonoBehaviour
           }
         }
         this.RoboPos = this.Roboposition[this.Index].transform.position;
-        UnityEngine.Object.Instantiate(Resources.Load("SingleCube"), this.RoboPos, Quaternion.Euler(0f, 0f, 0f));
+        Instantiate(Resources.Load("SingleCube"), this.RoboPos, Quaternion.identity);
         this.RoboCount++;
         PlayerPrefs.SetInt("Index", this.Index);
       }
@@ -770,7 +770,7 @@ public class NewRoboInstantiation : MonoBehaviour
           }
         }
         this.RoboPos = this.Roboposition[this.Index].transform.position;
-        UnityEngine.Object.Instantiate(Resources.Load("SingleCube"), this.RoboPos, Quaternion.Euler(0f, 0f, 0f));
+        Instantiate(Resources.Load("SingleCube"), this.RoboPos, Quaternion.identity);
         this.RoboCount++;
         PlayerPrefs.SetInt("Index", this.Index);
         PlayerPrefs.SetInt("DobCubes", this.DoubleCubes);

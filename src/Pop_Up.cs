@@ -9,7 +9,7 @@ public class Pop_Up : MonoBehaviour
 		// Level 4 opens the tip panel and pauses until level4_Popup runs.
 		if (PlayerPrefs.GetInt("LevelNum") == 4)
 		{
-			SpringPanel.Begin(Level4_pop, new Vector3(0f, 0f, 0f), 3f);
+			SpringPanel.Begin(Level4_pop, Vector3.zero, 3f);
 			Time.timeScale = 0f;
 		}
 	}
