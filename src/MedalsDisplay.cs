@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class MedalsDisplay : MonoBehaviour
 {
-    public MedalsDisplay()
-    {
-    }
-
     private void Start()
     {
     }

@@ -4,10 +4,6 @@ public class MissionLevelScript : MonoBehaviour
 {
     private RaycastHit hitt;
     public static bool Go;
-    public MissionLevelScript()
-    {
-    }
-
         /// <summary>
         /// Starts as true, so the selection state reads as selected even before the button is
         /// clicked.
@@ -17,7 +13,7 @@ public class MissionLevelScript : MonoBehaviour
     {
         // Needs a scene object named "Flight0" with a UIEventTrigger. Find returns null otherwise,
         // and this line then throws.
-        GameObject.Find("Flight0").GetComponent<UIEventTrigger>().onClick.Add(new EventDelegate(new EventDelegate.Callback(this.SelectionButton)));
+        GameObject.Find("Flight0").GetComponent<UIEventTrigger>().onClick.Add(new EventDelegate(SelectionButton));
     }
 
     private void Update()

@@ -24,7 +24,7 @@ public class MouseControl : MonoBehaviour
     private float MIN_AIM_ANGLE_horz;
     private float MAX_AIM_ANGLE_horz;
     public float aimSensitivity = 1f;
-    public const int ZONE_ZONE = 0;
+    public const int ZONE_AIM = 0;
 
     private void Start()
     {
@@ -92,7 +92,7 @@ public class MouseControl : MonoBehaviour
     {
         if (this.ctrl != null)
         {
-            TouchZone zone = this.ctrl.GetZone(0);
+            TouchZone zone = this.ctrl.GetZone(ZONE_AIM);
             if (zone.UniPressed())
             {
                 float multiTouchDuration = zone.GetMultiTouchDuration();

@@ -7,8 +7,8 @@ using UnityEngine;
 /// </summary>
 public class Shooting : MonoBehaviour 
 {
-	public const int STICK_STICK = 0;
-	public const int ZONE_ZONE = 0;
+	public const int STICK_AIM = 0;
+	public const int ZONE_FIRE = 0;
 
 	public static Vector3 GunMoveX, GunMoveY;
 
@@ -23,9 +23,9 @@ public class Shooting : MonoBehaviour
 	{
 		if (ctrl != null)
 		{
-			TouchStick l = ctrl.GetStick (STICK_STICK);
-			TouchZone t = ctrl.GetZone (ZONE_ZONE);
-				if (l. Pressed ())
+			TouchStick stick = ctrl.GetStick (STICK_AIM);
+			TouchZone zone = ctrl.GetZone (ZONE_FIRE);
+				if (stick.Pressed ())
 				{
 					GunMoveX.x = CFInput.GetAxis("Horizontal");
 					GunMoveY.y = CFInput.GetAxis ("Vertical");
@@ -36,14 +36,14 @@ public class Shooting : MonoBehaviour
 					GunMoveY.y = 0;
 				} 
 
-				if (t.MultiPressed ()) 
+				if (zone.MultiPressed ()) 
 				{
 					 
 				}
 
 				// Shooting is true only in the frame the touch is released, so each release fires
 				// once.
-				if (t.JustUniReleased ()) 
+				if (zone.JustUniReleased ()) 
 				{
 
 					GunPonting.Shooted = true;
