@@ -378,8 +378,8 @@ void Firing()
 
 	if(Shooted == true && LaserGun.gameObject.activeInHierarchy == true && !grenade_launch_active)
 	{
-	Bullet = Instantiate(Resources.Load("Bullet") as GameObject , Barrel.transform.position , Gun.transform.rotation) as GameObject;
-	Bullet1 = Instantiate(Resources.Load("Bullet") as GameObject , Barrel1.transform.position , Gun1.transform.rotation) as GameObject;
+	Bullet = Instantiate(Resources.Load("Bullet") , Barrel.transform.position , Gun.transform.rotation) as GameObject;
+	Bullet1 = Instantiate(Resources.Load("Bullet") , Barrel1.transform.position , Gun1.transform.rotation) as GameObject;
 	Shooted = false;
 
 	gun_particle1.SetActive(true);
@@ -417,8 +417,8 @@ void Firing()
 		electric_shot_ready = true;
 		ElectroGun.transform.GetChild(1).gameObject.animation.Play();
 		ElectroGun.transform.GetChild(2).gameObject.animation.Play();
-		Bullet = Instantiate(Resources.Load("electric_shot") as GameObject , Barrel.transform.position , Gun.transform.rotation) as GameObject;
-		Bullet1 = Instantiate(Resources.Load("electric_shot") as GameObject , Barrel1.transform.position , Gun1.transform.rotation) as GameObject;
+		Bullet = Instantiate(Resources.Load("electric_shot") , Barrel.transform.position , Gun.transform.rotation) as GameObject;
+		Bullet1 = Instantiate(Resources.Load("electric_shot") , Barrel1.transform.position , Gun1.transform.rotation) as GameObject;
 		Shooted = false;
 
 
@@ -445,7 +445,7 @@ void Firing()
 	if(Shooted == true && contact_dest_timer == 0.0f && this.Contact_destroyer.gameObject.activeInHierarchy == true && !grenade_launch_active)
 	{
 		contact_dest_ready = true;
-		Bullet = Instantiate(Resources.Load("contact_dest") as GameObject , contact_dest_barrel.transform.position , Gun.transform.rotation) as GameObject;
+		Bullet = Instantiate(Resources.Load("contact_dest") , contact_dest_barrel.transform.position , Gun.transform.rotation) as GameObject;
 		Shooted = false;
 
 

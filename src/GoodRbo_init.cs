@@ -13,7 +13,7 @@ public class GoodRbo_init : MonoBehaviour {
         PlayerPrefs.SetInt("GoodRobo_C", 0);
         for(int i = 0; i< 4; i++)
         {
-         GameObjectPosition[i] = GameObject.Find("gdpose" + i) as GameObject;
+         GameObjectPosition[i] = GameObject.Find("gdpose" + i);
          
         }
         // Levels not listed here keep the Inspector value of GoodRobo_Count; with 0, Gen_GoodRobo

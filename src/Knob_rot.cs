@@ -112,7 +112,7 @@ public class Knob_rot : MonoBehaviour {
 
 	void OnGui()
 	{
-		GUI.Box(new Rect(0,0,100,100),string.Empty + checkforward.transform.name);
+		GUI.Box(new Rect(0,0,100,100),checkforward.transform.name);
 	}
 
 	public void Rotate()

@@ -59,7 +59,7 @@ public class ScrollSelect : MonoBehaviour {
 	void Update () 
 	{
 		//developer key to test
-		if (UnityEngine.Input.GetKeyDown (KeyCode.A)) 
+		if (Input.GetKeyDown (KeyCode.A)) 
 		{
 			ScrollStop();
 		}
