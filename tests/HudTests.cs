@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// J19: GUIPlayArea and Pop_Up, the play area's tips, popups, pause, buttons and result panels.
+// GUIPlayArea and Pop_Up, the play area's tips, popups, pause, buttons and result panels.
 public class HudTests : EngineTest
 {
 	static readonly Vector3 Out = new Vector3(-7f, 350f, 0f);

@@ -76,7 +76,7 @@ public class PlayJobsTests : EngineTest
 		}
 	}
 
-	// ---- J12: RoboIntianting, the spawner of levels 1-5 ----
+	// ---- RoboIntianting, the spawner of levels 1-5 ----
 
 	[Fact]
 	public void EarlySpawnerPassesLevel1OnceAllTenRobotsAreKilled()
@@ -129,7 +129,7 @@ public class PlayJobsTests : EngineTest
 		Assert.Equal(67, PlayerPrefs.GetInt("Destry"));
 	}
 
-	// ---- J14: friendly robots ----
+	// ---- friendly robots ----
 
 	[Fact]
 	public void GoodRobotOfLevel10WalksFromItsPointToTheWallAndIsSaved()
@@ -258,7 +258,7 @@ public class PlayJobsTests : EngineTest
 		Assert.False(blocks.GetChild(0).GetComponent<Robo_blocked>().available);
 	}
 
-	// ---- J16: gun switching ----
+	// ---- gun switching ----
 
 	static string ActiveGun(PlayArea area)
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs of a played level (waves, enemies, turret fire, aiming, medals) through the example's
+/// A played level (waves, enemies, turret fire, aiming, medals) through the example's
 /// play area, as the engine and the player's finger drive them.
 /// </summary>
 public class PlayTests : EngineTest

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J18: the power-ups of Automation (EMP, grenade, airstrike, drone), with Life's bar and
+// The power-ups of Automation (EMP, grenade, airstrike, drone), with Life's bar and
 // PowerUpLaunch re-arming them, Grenade_mov, Drone_mov and Drone_bullet_move.
 public class PowerUpTests : EngineTest
 {
