@@ -16,19 +16,7 @@ public class Destroy : MonoBehaviour
 	{
         if (gameObject.GetComponent<NavMesh>())
         {
-            if (gameObject.GetComponent<NavMesh>().temp_block_pos != null)
-            {
-				// block3 and block4 share the availability flag held on their parent's first
-				// child; other blocks carry their own Robo_blocked.
-				if(gameObject.GetComponent<NavMesh>().temp_block_pos.transform.name == "block4"||gameObject.GetComponent<NavMesh>().temp_block_pos.transform.name == "block3")
-				{
-					gameObject.GetComponent<NavMesh>().temp_block_pos.transform.parent.GetChild(0).gameObject.GetComponent<Robo_blocked>().available = true;
-					
-				}else
-				{
-                	gameObject.GetComponent<NavMesh>().temp_block_pos.GetComponent<Robo_blocked>().available = true;
-				}
-            }
+            gameObject.GetComponent<NavMesh>().FreeBlockSlot();
             // Navigation is switched off so the agent cannot move the body while its pieces fall.
             gameObject.GetComponent<NavMeshAgent>().enabled = false;
             gameObject.GetComponent<NavMesh>().enabled = false;

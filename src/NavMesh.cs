@@ -479,20 +479,29 @@ public class NavMesh : MonoBehaviour
 	{
 		if(Other.gameObject.tag=="GoodRobo")
 		{
-			// The held slot is freed as Destroy frees it, since Update drops it once the robot is
-			// gone.
-			if(temp_block_pos != null)
-			{
-				if(temp_block_pos.transform.name == "block4"||temp_block_pos.transform.name == "block3")
-				{
-					temp_block_pos.transform.parent.GetChild(0).gameObject.GetComponent<Robo_blocked>().available = true;
-				}else
-				{
-					temp_block_pos.GetComponent<Robo_blocked>().available = true;
-				}
-			}
+			// The held slot is freed as on death, since Update drops it once the robot is gone.
+			FreeBlockSlot();
 			temp_good_robo = null;
 			allocate_block = false;
+		}
+	}
+
+	/// <summary>
+	/// Marks the block slot this robot holds, if any, as available again.
+	/// </summary>
+	public void FreeBlockSlot()
+	{
+		if(temp_block_pos != null)
+		{
+			// block3 and block4 share the availability flag held on their parent's first
+			// child; other blocks carry their own Robo_blocked.
+			if(temp_block_pos.transform.name == "block4"||temp_block_pos.transform.name == "block3")
+			{
+				temp_block_pos.transform.parent.GetChild(0).gameObject.GetComponent<Robo_blocked>().available = true;
+			}else
+			{
+				temp_block_pos.GetComponent<Robo_blocked>().available = true;
+			}
 		}
 	}
 }
