@@ -330,11 +330,6 @@ public class Level_Selection_Screen : MonoBehaviour
 												if (MenuHit.collider.gameObject.name == "LevelSelection25" && MouseDown) {
 														LevelSelectionGameObject.GetComponent<NewLevelSelection> ().LevelSel25 ();
 												}
-										} else {
-												// When the ray hits nothing the focused world stays
-												// at depth 3, above the unfocused worlds at depth 2.
-												gameFlights [i].GetComponent<UITexture> ().depth = 3;
-
 										}
 
 										// GoLevel is overwritten for every i in the loop, so it
